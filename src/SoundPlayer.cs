@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+using App.ProjectNamespace;
+using UnityEngine.SceneManagement;
+
+public class SoundPlayer : MonoBehaviour {
+
+	public SoundName soundToPlay =SoundName.BGM_Main_Menu;
+	public bool loop;
+
+	// Use this for initialization
+	void Start () {
+
+        if (SceneManager.GetActiveScene().name.Contains("main")) {
+            
+        }
+
+        // Stops the previous scene's sounds first so music does not stack.
+        ProjectManager.MFX.StopAll();
+
+		// play back ground sounds of scene if present
+		if (PlayerPrefs.GetInt ("FuKSound") != 1) {
+            ProjectManager.MFX.Play (soundToPlay, loop);
+		}
+	}
+
+    IEnumerator PlayMamaVOs() {
+
+        // The int upper bound is exclusive, so this picks 44 to 49, and SoundName must define
+        // those values.
+        int tempVO = Random.Range(44, 50);
+        ProjectManager.MFX.Play((SoundName)tempVO);
+
+
+        yield return new WaitForSeconds(3);
+
+
+    }
+	
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections.Generic; // Needed when using Lists
+
+public class mamaBabySoundHandler : MonoBehaviour {
+		/// <summary>
+		/// Static and created only once, so each Start appends this instance's clips after any
+		/// already added.
+		/// </summary>
+		private static List<AudioClip> _sound = new List<AudioClip>();
+		
+		private static AudioSource source;
+		public AudioClip[] sound;
+		// Use this for initialization
+		void Start () {
+		
+		source = GetComponent<AudioSource>();
+		foreach(AudioClip element in sound)
+		{
+		_sound.Add(element);
+		}
+		}
+		
+		// Update is called once per frame
+		void Update () {
+		
+		}
+		
+		public static void playClip(int index, bool isLoop = true)
+		{
+		}
+		
+		public static void stopSound()
+		{
+		}
+}

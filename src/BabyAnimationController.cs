@@ -121,7 +121,7 @@ public class BabyAnimationController : MonoBehaviour {
 				
 		}
 		
-		else if (lipAnim == LipAnim.CryingMouth)
+		else if (lipAnim == LipAnim.Crying)
 		{
 			lipExpression.GetComponent<SpriteRenderer>().sprite=lips[(int)lipAnim];
 			

@@ -1,4 +1,5 @@
 using UnityEngine;
+using App.ProjectNamespace;
 
 /// <summary>
 /// Drag-to-feed item: dragging it onto the mouth fades it out, then locks the item scroller for a

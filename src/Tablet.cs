@@ -1,4 +1,5 @@
 using UnityEngine;
+using App.ProjectNamespace;
 
 /// <summary>
 /// Pill that the player drags onto the target. On a hit it fades out a marker sprite, then restores

@@ -1,4 +1,5 @@
 using UnityEngine;
+using App.ProjectNamespace;
 
 public class juceGlassDinking : MonoBehaviour {
 

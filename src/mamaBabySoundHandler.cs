@@ -27,9 +27,16 @@ public class mamaBabySoundHandler : MonoBehaviour {
 		
 		public static void playClip(int index, bool isLoop = true)
 		{
+				if (AppController.IsSound)
+				{
+						source.clip = _sound[index];
+						source.loop = isLoop;
+						source.Play();
+				}
 		}
 		
 		public static void stopSound()
 		{
+				source.Stop();
 		}
 }

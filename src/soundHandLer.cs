@@ -26,9 +26,16 @@ public class soundHandLer : MonoBehaviour {
 		
 		public static void playClip(int index, bool isLoop = true)
 		{
+				if (AppController.IsSound)
+				{
+						source.clip = _sound[index];
+						source.loop = isLoop;
+						source.Play();
+				}
 		}
 		
 		public static void stopSound()
 		{
+				source.Stop();
 		}
 }

@@ -23,6 +23,10 @@ namespace Particle
 		
 		public void Play()
 		{
+			for (int i = 0; i < particleItem.Count; i++)
+			{
+				particleItem[i].particleObject.Play();
+			}
 		}
 	}
 }

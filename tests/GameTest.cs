@@ -57,6 +57,13 @@ public abstract class GameTest
         return c;
     }
 
+    /// <summary>Fails with the first exception a script threw, if any.</summary>
+    protected static void NoExceptions()
+    {
+        string thrown = Engine.Errors.FirstOrDefault(e => e.Contains("Exception"));
+        if (thrown != null) Assert.Fail(thrown);
+    }
+
     protected static AudioClip Clip(string name) => new AudioClip(name);
 
     /// <summary>The sound manager with a clip named after each sound.</summary>

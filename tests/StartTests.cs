@@ -68,6 +68,6 @@ public class StartTests : GameTest
         GameObject.Find("DialogController").SendMessage("PlayButton");
         Engine.Frame();
         Assert.Equal(2, Application.loadedLevel);
-        Assert.Equal("", string.Join("\n", Engine.Errors));
+        NoExceptions();
     }
 }

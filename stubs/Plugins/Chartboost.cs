@@ -29,7 +29,5 @@ namespace ChartboostSDK {
 		public static void showInterstitial(CBLocation location) {
 			if (cached.Remove(location.name)) shown.Add(location.name);
 		}
-
-		// For a test host: nothing cached, nothing shown.
 	}
 }

@@ -13,7 +13,5 @@ namespace GoogleAnalytics {
 				foreach (object a in args) parts.Add(a == null ? "null" : a.ToString());
 			calls.Add(method + ":" + string.Join("/", parts));
 		}
-
-		// For a test host: forgets the recorded calls.
 	}
 }

@@ -35,7 +35,5 @@ namespace OnePF {
 
 		// For tests only (no game code calls it): makes purchases answer paid.
 		public static void AnswerPaidForTest(bool paid) { answerPaid = paid; }
-
-		// For a test host: answers unpaid again, forgets purchases and subscribers.
 	}
 }

@@ -28,6 +28,4 @@ public static class Vungle {
 		AdFinishedEventArgs args = new AdFinishedEventArgs { IsCompletedView = true, TimeWatched = 15, TotalDuration = 15 };
 		if (onAdFinishedEvent != null) onAdFinishedEvent(args);
 	}
-
-	// For a test host: not initialised, no ads played, no subscribers.
 }

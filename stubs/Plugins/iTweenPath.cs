@@ -28,6 +28,4 @@ public class iTweenPath : MonoBehaviour {
 		if (nodes != null) System.Array.Reverse(nodes);
 		return nodes;
 	}
-
-	// For a test host: forgets every registered path.
 }

@@ -7,7 +7,8 @@ public class GamePlayedCount : MonoBehaviour {
 			PlayerPrefs.SetInt("GamePlayed",1);
 			AppController.gamePlayed = 1;
 		}else{
-			AppController.gamePlayed = PlayerPrefs.GetInt("GamePlayed");
+			AppController.gamePlayed = PlayerPrefs.GetInt("GamePlayed") + 1;
+			PlayerPrefs.SetInt("GamePlayed", AppController.gamePlayed);
 		}
 		
 		if(!PlayerPrefs.HasKey("GamePurchased")){

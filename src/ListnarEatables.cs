@@ -28,7 +28,7 @@ public class ListnarEatables : MonoBehaviour {
 
 		}
 		else
-			this.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(Path+index.ToString()+")"); 
+			IndexRecieved(index);
 	}
 	
 	public void IndexRecieved(int index)

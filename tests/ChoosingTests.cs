@@ -166,7 +166,7 @@ public class ChoosingTests : GameTest
             Add<UnlockedArray>(Obj("UnlockedArray"), u => u.eatAbles = new[] { 0, 2 });
             GameObject food = Obj("food");
             food.AddComponent<SpriteRenderer>();
-            Add<ListnarEatables>(food, l => l.Path = "Eatables/(");
+            Add<ListnarEatables>(food, l => { l.Path = "Eatables/("; l.hand = Obj("hand"); });
             Add<ItemButtonScroller>(Obj("scroller"), s =>
             {
                 s.optionsSkin = skin; s.isItemsLock = true; s.lockerId = 0; s.listener = food;

@@ -29,7 +29,7 @@ public abstract class GameTest
 
     /// <summary>A collection is copied, so what a test adds stays out of the next one.</summary>
     static object Copy(object value) =>
-        value is ICollection && !(value is Array) ? Activator.CreateInstance(value.GetType(), value) : value;
+        value is IEnumerable && !(value is string) && !(value is Array) ? Activator.CreateInstance(value.GetType(), value) : value;
 
     /// <summary>A scene object, as a scene file holds it.</summary>
     protected static GameObject Obj(string name, float x = 0, float y = 0, Transform parent = null, bool active = true)

@@ -2,8 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Plays the game's named sounds: looping ones (music) on one AudioSource, one-shot effects on
-/// another. Registers itself as ProjectManager.MFX when it wakes.
+/// Plays the game's named sounds: looping ones (music) on one AudioSource, and each one-shot effect
+/// on an AudioSource of its own, so effects sent together all sound. Registers itself as
+/// ProjectManager.MFX when it wakes.
 /// </summary>
 public class SoundManager : MonoBehaviour
 {
@@ -11,12 +12,11 @@ public class SoundManager : MonoBehaviour
 	public List<SoundItem> soundItem = new List<SoundItem>();
 
 	public AudioSource musicSource { get; private set; }		// Looping sounds
-	public AudioSource effectsSource { get; private set; }		// One-shot sounds
+	Dictionary<SoundName, AudioSource> effects = new Dictionary<SoundName, AudioSource>();	// One-shot sounds
 
 	void Awake()
 	{
 		musicSource = gameObject.AddComponent<AudioSource>();
-		effectsSource = gameObject.AddComponent<AudioSource>();
 		ProjectManager.MFX = this;
 	}
 
@@ -43,16 +43,18 @@ public class SoundManager : MonoBehaviour
 		}
 		else
 		{
-			effectsSource.clip = clip;
-			effectsSource.loop = false;
-			effectsSource.Play();
+			if (!effects.ContainsKey(name))
+				effects[name] = gameObject.AddComponent<AudioSource>();
+			effects[name].clip = clip;
+			effects[name].Play();
 		}
 	}
 
 	public void StopAll()
 	{
 		musicSource.Stop();
-		effectsSource.Stop();
+		foreach (AudioSource source in effects.Values)
+			source.Stop();
 	}
 
 	AudioClip GetClip(SoundName name)

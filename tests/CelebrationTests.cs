@@ -71,7 +71,7 @@ public class CelebrationTests : GameTest
             Engine.Frame();
             Assert.Equal("toys/toy (" + number, shelf[i].sprite.name);
             Assert.Equal("gift", effects.clip.name);
-            Assert.Equal("achievement", ProjectManager.MFX.effectsSource.clip.name);
+            Assert.True(Playing(SoundName.achievement));
             Assert.Equal(i, baby.GetComponent<Animator>().triggers.Count(t => t == "laugh"));
             Assert.False(gift);
             Assert.False(reward.activeSelf);
@@ -183,18 +183,19 @@ public class CelebrationTests : GameTest
 
         Engine.Frame();
         Assert.Same(lips[0], mamaLips.sprite);
-        Assert.Equal("babySmile", mfx.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.babySmile));
         baby.SendMessage("ChangeExpression", LipAnim.Smile);
         baby.SendMessage("Left_EyeBallMovement");
         Assert.Same(lips[1], babyLips.sprite);
         Engine.Run(1.02f);
         Assert.Same(lips[3], mamaLips.sprite);
-        Assert.Equal("breath", mfx.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.breath));
         Assert.Equal(new Vector3(0.47f, 0.737f, 0), GameObject.Find("left eye").transform.position);
         Engine.Run(0.3f);
         Assert.Same(lips[3], babyLips.sprite);
         baby.SendMessage("ChangeExpression", LipAnim.Crying);
         Assert.Same(lips[2], babyLips.sprite);
+        Assert.True(Playing(SoundName.babyCry));
 
         Transform hand = GameObject.Find("righthand").transform;
         Engine.Run(4.2f);                                   // 5.5 s: half way along the path
@@ -211,7 +212,7 @@ public class CelebrationTests : GameTest
         Assert.Equal(0f, mama.transform.position.x);
 
         player.SendMessage("PlayMamaVOs");
-        Assert.StartsWith("mamaVO_", mfx.effectsSource.clip.name);
+        Assert.Contains(mfx.GetComponents<AudioSource>(), s => s.isPlaying && s.clip.name.StartsWith("mamaVO_"));
         NoExceptions();
     }
 

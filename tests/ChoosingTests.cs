@@ -48,7 +48,7 @@ public class ChoosingTests : GameTest
         Assert.Equal(new[] { "3" }, GameObject.Find("moms").GetComponent<Animator>().triggers);
         Assert.Equal(2, chinese.GetComponent<SpriteRenderer>().sortingOrder);
         Assert.Equal(1, GameObject.Find(Moms[0]).GetComponent<SpriteRenderer>().sortingOrder);
-        Assert.Equal("buttonClick", ProjectManager.MFX.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.buttonClick));
 
         GameObject.Find("moms").SendMessage("LoadLevel", 3);   // the chosen mother's clip event
         Engine.Frame();
@@ -228,7 +228,7 @@ public class ChoosingTests : GameTest
         Engine.Frame();
         Transform particles = GameObject.Find("particles").transform;
         Assert.True(particles.GetChild(0).GetComponent<ParticleSystem>().isPlaying && particles.GetChild(1).GetComponent<ParticleSystem>().isPlaying);
-        Assert.Equal("achievement", ProjectManager.MFX.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.achievement));
         Assert.NotNull(GameObject.Find("next"));
         Assert.Equal((1, 6, 6, 2), (PlayerPrefs.GetInt("NumberOfUnlockScenes"), PlayerPrefs.GetInt("ScenePlayed"), AppController.scenePlayedCount, AppController.sceneNo));
         Engine.Run(2.4f);

@@ -64,6 +64,10 @@ public abstract class GameTest
         if (thrown != null) Assert.Fail(thrown);
     }
 
+    /// <summary>True while the sound manager plays the named sound.</summary>
+    protected static bool Playing(SoundName sound) =>
+        ProjectManager.MFX.GetComponents<AudioSource>().Any(s => s.isPlaying && s.clip.name == sound.ToString());
+
     protected static AudioClip Clip(string name) => new AudioClip(name);
 
     /// <summary>The sound manager with a clip named after each sound.</summary>

@@ -25,7 +25,6 @@ public class MenuTests : GameTest
     static Sprite Art(string name) => Resources.Load<Sprite>(name);
     static string SpriteOf(string name) => Get<SpriteRenderer>(name).sprite.name;
     static string Playing(AudioSource a) => a.isPlaying ? a.clip.name : "none";
-    static AudioSource Effects => ProjectManager.MFX.effectsSource;
     static AudioSource Music => ProjectManager.MFX.musicSource;
     static GoogleMobileAdsDemoScript AdMob => Get<GoogleMobileAdsDemoScript>("AdMob");
 
@@ -58,10 +57,10 @@ public class MenuTests : GameTest
         Assert.True(PlayerPrefs.GetInt("FuKSound") == 1 && !Music.isPlaying && SpriteOf("sound-button") == "off");
 
         Tap(-2, 0);  // switching sound off still clicks
-        Assert.True(!AppController.IsSound && SpriteOf("sfx") == "sfx-off" && Playing(Effects) == "buttonClick");
-        Effects.Stop();
+        Assert.True(!AppController.IsSound && SpriteOf("sfx") == "sfx-off" && Playing(SoundName.buttonClick));
+        ProjectManager.MFX.StopAll();
         Tap(2, 0);  // silent tap
-        Assert.True(!AppController.IsMusick && !menuMusic.isPlaying && SpriteOf("music") == "music-off" && !Effects.isPlaying);
+        Assert.True(!AppController.IsMusick && !menuMusic.isPlaying && SpriteOf("music") == "music-off" && !Playing(SoundName.buttonClick));
         Tap(2, 0);
         Assert.True(AppController.IsMusick && menuMusic.isPlaying);
 
@@ -72,7 +71,7 @@ public class MenuTests : GameTest
         Tap(2.5f, 4.5f);
         Assert.Equal("BGM_Game_Play", Playing(Music));
         Start(4);
-        Assert.Equal("babySmile", Playing(Effects));
+        Assert.True(Playing(SoundName.babySmile));
         NoExceptions();
     }
 
@@ -137,7 +136,7 @@ public class MenuTests : GameTest
         Engine.Frame();
         Tap(2, 3);
         Assert.Equal(new[] { "generateGAEvent:UX/touch/MoreGames/null" }, GoogleAnalytics.GAActivity.calls);
-        Assert.Equal("buttonClick", Playing(Effects));
+        Assert.True(Playing(SoundName.buttonClick));
         GameObject.Find("more-games-icon").SendMessage("OnClickedShowLog");
         screen.SetActive(true);
         Assert.Equal(new[] { "event:MoreGames/Icon/MainMenu/3", "screen:AdFree" }, Get<GoogleAnalyticsV4>("GAv4").logged);

@@ -188,7 +188,7 @@ public class MotherCareTests : GameTest
         Assert.False(panel.activeSelf);
         Assert.Equal(0f, bar.transform.localScale.x);
         Assert.True(unlock.IsWorkDone[1] && back.GetComponent<tk2dButton>().enabled && mainWorking.isClickAvailble);
-        Assert.Equal("achievement", mfx.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.achievement));
         NoExceptions();
     }
 

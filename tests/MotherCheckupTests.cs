@@ -148,7 +148,7 @@ public class MotherCheckupTests : GameTest
         Assert.False(R(mouth).enabled || Done[0]);
         face.SendMessage("startBreathSound");
         Assert.Equal("Crying", lips.sprite.name);
-        Assert.Equal("breath", ProjectManager.MFX.effectsSource.clip.name);
+        Assert.True(Playing(SoundName.breath));
         face.SendMessage("AtEnimEnd");
         Assert.True(Done[4] && mask.activeSelf && !swet.activeSelf && !R(face).enabled);
 

@@ -42,10 +42,14 @@ namespace UnityEngine
 
         static Area Current => areas.Count > 0 ? areas.Peek() : new Area { clip = new Rect(0, 0, Screen.width, Screen.height) };
 
+        /// <summary>A rectangle of the current area in screen (GUI) coordinates.</summary>
+        static Rect OnScreen(Rect position) =>
+            new Rect(Current.offset.x + position.x, Current.offset.y + position.y, position.width, position.height);
+
         static void Push(Rect position, Vector2 scroll)
         {
             Area outer = Current;
-            var screenRect = new Rect(outer.offset.x + position.x, outer.offset.y + position.y, position.width, position.height);
+            Rect screenRect = OnScreen(position);
             float x0 = Mathf.Max(screenRect.xMin, outer.clip.xMin), y0 = Mathf.Max(screenRect.yMin, outer.clip.yMin);
             float x1 = Mathf.Min(screenRect.xMax, outer.clip.xMax), y1 = Mathf.Min(screenRect.yMax, outer.clip.yMax);
             areas.Push(new Area
@@ -83,9 +87,7 @@ namespace UnityEngine
             Touch touch = Input.GetTouch(0);
             if (touch.phase != TouchPhase.Ended) return false;
             var point = new Vector2(touch.position.x, Screen.height - touch.position.y);
-            Area area = Current;
-            var screenRect = new Rect(area.offset.x + position.x, area.offset.y + position.y, position.width, position.height);
-            return screenRect.Contains(point) && area.clip.Contains(point);
+            return OnScreen(position).Contains(point) && Current.clip.Contains(point);
         }
     }
 }

@@ -129,9 +129,9 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (activeSelfField == value) return;
+            if (Engine.loading) { activeSelfField = value; return; }
             var before = Engine.Subtree(this).Where(g => g.activeInHierarchy).ToList();
             activeSelfField = value;
-            if (Engine.loading) return;
             if (value) Engine.Awaken(this);
             else
                 foreach (GameObject g in before)

@@ -4,7 +4,6 @@ using Xunit;
 
 public class BabyCareTests : GameTest
 {
-    static Vector2 V(float x, float y) => new Vector2(x, y);
     static Sprite Sp(string n) => Resources.Load<Sprite>(n);
     static SpriteRenderer SR(string n) => GameObject.Find(n).GetComponent<SpriteRenderer>();
     static bool On(string n) => GameObject.Find(n) != null;

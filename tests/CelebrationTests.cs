@@ -7,7 +7,6 @@ using Xunit;
 
 public class CelebrationTests : GameTest
 {
-    static SpriteRenderer R(GameObject go) => go.GetComponent<SpriteRenderer>();
 
     [Fact]
     public void J26_CelebrationAndGifts()

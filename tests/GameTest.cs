@@ -50,6 +50,10 @@ public abstract class GameTest
         return go;
     }
 
+    protected static Vector2 V(float x, float y) => new Vector2(x, y);
+
+    protected static SpriteRenderer R(GameObject go) => go.GetComponent<SpriteRenderer>();
+
     protected static T Add<T>(GameObject go, Action<T> set = null) where T : Component
     {
         T c = go.AddComponent<T>();

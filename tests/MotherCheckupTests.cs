@@ -16,9 +16,7 @@ public class MotherCheckupTests : GameTest
     unlockScene unlock;
     bool[] Done => unlock.IsWorkDone;
 
-    static Vector2 V(float x, float y) => new Vector2(x, y);
     static Sprite S(string name) => Resources.Load<Sprite>(name);
-    static SpriteRenderer R(GameObject go) => go.GetComponent<SpriteRenderer>();
     static List<string> Triggers(GameObject go) => go.GetComponent<Animator>().triggers;
     static GameObject An(GameObject go) { go.AddComponent<Animator>(); return go; }
     static GameObject Sp(GameObject go) { go.AddComponent<SpriteRenderer>(); return go; }

@@ -37,6 +37,7 @@ public class ListnerLoadByPath : MonoBehaviour {
 			SceneUnlock.GetComponent<unlockScene>().UpdateStatus(0);
             diperActivation.IsCrying = false;
             diperActivation.IsClean = true;
+            mamaBabySoundHandler.stopSound();
 
 		}
         else if (isToy)

@@ -22,10 +22,13 @@ public class SoundManager : MonoBehaviour
 
 	/// <summary>
 	/// Plays the clip listed under name; a name with no clip plays nothing. Music already playing
-	/// the same clip is not restarted.
+	/// the same clip is not restarted. Nothing plays while "FuKSound" is 1, and no one-shot effect
+	/// while AppController.IsSound is false.
 	/// </summary>
 	public void Play(SoundName name, bool loop = false)
 	{
+		if (PlayerPrefs.GetInt("FuKSound") == 1 || (!loop && !AppController.IsSound))
+			return;
 		AudioClip clip = GetClip(name);
 		if (clip == null)
 		{

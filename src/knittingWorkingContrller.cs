@@ -32,6 +32,7 @@ public class knittingWorkingContrller : MonoBehaviour {
                 mamaAnimator.SetTrigger("stop");
                 Shirt.GetComponent<Animator>().SetTrigger("mids");
                 listnerWoolBals.woolSelected = false;
+                return;
             }
 		    if (Utility.getTouched_Phase2D(0) == TouchPhase.Began ||
 				Utility.getTouched_Phase2D(0) == TouchPhase.Moved ||

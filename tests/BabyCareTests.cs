@@ -249,9 +249,9 @@ public class BabyCareTests : GameTest
         bed.SendMessage("OnAnimationEnd"); Engine.Tap(toyBtn);
         Assert.True(SR("bedStatic").sprite.name == "bed (3)" && SR("bed").sprite == null && toys.activeSelf);
 
-        diperActivation.IsCrying = true; diperActivation.IsClean = false; // a wet, crying baby
+        diperActivation.IsCrying = true; diperActivation.IsClean = false; mamaBabySoundHandler.playClip(0, true); // a wet, crying baby
         GameObject.Find("nipple").SendMessage("IndexRecieved", 1);
-        Assert.True(u.IsWorkDone[0] && diperActivation.IsClean && !diperActivation.IsCrying);
+        Assert.True(u.IsWorkDone[0] && diperActivation.IsClean && !diperActivation.IsCrying && !cries.isPlaying);
         GameObject.Find("toy").SendMessage("IndexRecieved", 2);
         Assert.True(u.IsWorkDone[1] && SR("toy").sprite.name == "toy (2)");
 

@@ -56,8 +56,8 @@ public class MenuTests : GameTest
         Tap(2.5f, 4.5f);
         Assert.True(PlayerPrefs.GetInt("FuKSound") == 1 && !Music.isPlaying && SpriteOf("sound-button") == "off");
 
-        Tap(-2, 0);  // switching sound off still clicks
-        Assert.True(!AppController.IsSound && SpriteOf("sfx") == "sfx-off" && Playing(SoundName.buttonClick));
+        Tap(-2, 0);  // with the sound off, the effects switch clicks silently
+        Assert.True(!AppController.IsSound && SpriteOf("sfx") == "sfx-off" && !Playing(SoundName.buttonClick));
         ProjectManager.MFX.StopAll();
         Tap(2, 0);  // silent tap
         Assert.True(!AppController.IsMusick && !menuMusic.isPlaying && SpriteOf("music") == "music-off" && !Playing(SoundName.buttonClick));
@@ -70,8 +70,8 @@ public class MenuTests : GameTest
         Assert.True(!kept && !SoundInit.AudioBegin && SpriteOf("sound-button") == "off");
         Tap(2.5f, 4.5f);
         Assert.Equal("BGM_Game_Play", Playing(Music));
-        Start(4);
-        Assert.True(Playing(SoundName.babySmile));
+        Start(4);  // music on, effects off
+        Assert.False(Playing(SoundName.babySmile));
         NoExceptions();
     }
 

@@ -76,7 +76,7 @@ public class MotherCareTests : GameTest
         Engine.Hold(needles, 0.1f);
         Assert.True(knittingWorkingContrller.isCompletKniting);
         Assert.Equal(1f, Alpha(shirt, 63));
-        Assert.Contains("stop", hand.triggers);
+        Assert.Equal("stop", hand.triggers[hand.triggers.Count - 1]);
         Assert.Equal(new[] { "start", "mids" }, shirtAnim.triggers);
         shirt.SendMessage("startAnim");
         shirt.SendMessage("EndAnim");

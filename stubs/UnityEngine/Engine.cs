@@ -59,18 +59,19 @@ namespace UnityEngine
         public static void Load(int index, string name, Action build) { RegisterLevel(index, name, build); LoadLevel(index); }
 
         /// <summary>Loads a level now: every object not kept is destroyed, the builder creates the new
-        /// objects with their fields set, then each active one gets Awake and OnEnable.</summary>
+        /// objects with their fields set, then each active one of them gets Awake and OnEnable, once.</summary>
         public static void LoadLevel(int index)
         {
             pendingLevel = null;
             foreach (GameObject root in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) DestroyNow(root);
+            var before = objects.ToList();
             Application.loadedLevel = index;
             levels.TryGetValue(index, out var level);
             sceneName = level.name ?? "";
             loading = true;
             try { level.build?.Invoke(); }
             finally { loading = false; }
-            foreach (GameObject go in objects.ToList())
+            foreach (GameObject go in objects.Except(before).Where(o => o.transform.parent == null).ToList())
                 if (!go.destroyed && go.activeInHierarchy) Awaken(go);
         }
 

@@ -4,7 +4,6 @@ using Xunit;
 
 public class BabyCareTests : GameTest
 {
-    static Sprite Sp(string n) => Resources.Load<Sprite>(n);
     static SpriteRenderer SR(string n) => GameObject.Find(n).GetComponent<SpriteRenderer>();
     static bool On(string n) => GameObject.Find(n) != null;
     static AudioClip[] Clips(string p) => Enumerable.Range(0, 6).Select(i => Clip(p + i)).ToArray();
@@ -17,7 +16,7 @@ public class BabyCareTests : GameTest
     static GameObject[] Baby()
     {
         GameObject b = Obj("BabyAnimationController");
-        Add<BabyAnimationController>(b, c => { c.lipExpression = Spr("lips", 0, 0, b.transform); c.lips = new[] { "open", "smile", "cry", "rest", "eat" }.Select(Sp).ToArray(); });
+        Add<BabyAnimationController>(b, c => { c.lipExpression = Spr("lips", 0, 0, b.transform); c.lips = new[] { "open", "smile", "cry", "rest", "eat" }.Select(Art).ToArray(); });
         return new[] { b };
     }
     static GameObject W<T>(GameObject g) where T : Component { g.AddComponent<T>(); return g; }
@@ -60,7 +59,7 @@ public class BabyCareTests : GameTest
             GameObject boul = Box("boul", 0, -2), inBowl = Spr("inBowl", 0, -2, boul.transform, false), hint = Obj("hint");
             Spr("dummyFood");
             jar = W<Animator>(Box("jar", 2, -4));
-            Add<Food>(jar, f => { f.boul = boul; f.food = inBowl; f.handHint = hint; f.boulFullSp = Sp("full"); });
+            Add<Food>(jar, f => { f.boul = boul; f.food = inBowl; f.handHint = hint; f.boulFullSp = Art("full"); });
             spoon = W<AnimatedSpoon>(W<Animator>(Spr("filledSpoon", 0, 1.5f, a: false)));
             Add<Spoon>(Box("Spoon", -2, -2), s => { s.forSpoon = Box("forSpoon", 0, 1.5f); s.filledSpoon = spoon; s.food = Spr("mouthFood", a: false);
                 s.boul = boul; s.baby = Baby(); s.sceneUnlock = U; s.handHint = hint; });
@@ -135,7 +134,7 @@ public class BabyCareTests : GameTest
             GameObject bottle = Tool("Shampoo", -1.2f, -4);
             Add<shampo>(bottle, s => { s.forShampo = hair; s.shampoAnim = anim; s.shampoSolotion = foam; s.hand = Obj("shampooHand"); });
             Add<Sponge>(Tool("Sponge", 0, -4), s => { s.ForSpong = hair; s.forShampo = foam; s.Hat = hat; s.moch = moch; s.hand = Obj("spongeHand");
-                s.HatSp = s.mochSp = Enumerable.Range(0, 5).Select(i => Sp("hat" + i)).ToArray(); });
+                s.HatSp = s.mochSp = Enumerable.Range(0, 5).Select(i => Art("hat" + i)).ToArray(); });
             Add<Soap>(Tool("Soap", -2.5f, -4), s => { s.ForSoap = lather; s.Dirt = Spr("dirt"); s.baby = Baby(); });
             Add<Shower>(Tool("Shower", 1.2f, -4), s => { s.ForSoap = lather; s.Shampo = bottle; s.shampoSolotion = foam; s.Hat = hat; s.moch = moch;
                 s.showerPartical = Obj("showerDrops"); s.bodyDrops = drops; s.sceneUnlock = U; });

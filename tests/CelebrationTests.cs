@@ -155,7 +155,7 @@ public class CelebrationTests : GameTest
     [Fact]
     public void J28_Faces()
     {
-        Sprite[] lips = Enumerable.Range(0, 5).Select(i => Resources.Load<Sprite>("lip" + i)).ToArray();
+        Sprite[] lips = Enumerable.Range(0, 5).Select(i => Art("lip" + i)).ToArray();
         GameObject mama = null, baby = null, cover = null, naked = null, player = null;
         SpriteRenderer mamaLips = null, babyLips = null;
         SoundManager mfx = null;
@@ -218,7 +218,7 @@ public class CelebrationTests : GameTest
     [Fact]
     public void J29_Decorations()
     {
-        Sprite off = Resources.Load<Sprite>("off"), on = Resources.Load<Sprite>("on");
+        Sprite off = Art("off"), on = Art("on");
         GameObject eye = null, star = null, bulb = null, banner = null, bottle = null, full = null, promo = null, more = null, gift = null;
         GameObject[] extra = null;
         ParticleSystem drops = null;

@@ -45,7 +45,7 @@ public abstract class GameTest
     protected static GameObject Box(string name, float x = 0, float y = 0, float size = 1, Transform parent = null, bool active = true)
     {
         GameObject go = Obj(name, x, y, parent, active);
-        go.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(name);
+        go.AddComponent<SpriteRenderer>().sprite = Art(name);
         go.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
         return go;
     }
@@ -53,6 +53,9 @@ public abstract class GameTest
     protected static Vector2 V(float x, float y) => new Vector2(x, y);
 
     protected static SpriteRenderer R(GameObject go) => go.GetComponent<SpriteRenderer>();
+
+    /// <summary>A sprite, as the scene file names it (the art itself is a blank placeholder).</summary>
+    protected static Sprite Art(string name) => Resources.Load<Sprite>(name);
 
     protected static T Add<T>(GameObject go, Action<T> set = null) where T : Component
     {

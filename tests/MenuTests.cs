@@ -22,7 +22,6 @@ public class MenuTests : GameTest
     static void Start(int level) { Engine.LoadLevel(level); Engine.Frame(); }
     static void Tap(float x, float y) => Engine.Tap(new Vector2(x, y));
     static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
-    static Sprite Art(string name) => Resources.Load<Sprite>(name);
     static string SpriteOf(string name) => Get<SpriteRenderer>(name).sprite.name;
     static string Playing(AudioSource a) => a.isPlaying ? a.clip.name : "none";
     static AudioSource Music => ProjectManager.MFX.musicSource;

@@ -12,7 +12,7 @@ public class MotherCareTests : GameTest
     static GameObject Rend(string name, Transform parent = null, bool active = true)
     {
         GameObject go = Obj(name, parent: parent, active: active);
-        go.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(name);
+        go.AddComponent<SpriteRenderer>().sprite = Art(name);
         return go;
     }
 
@@ -196,7 +196,7 @@ public class MotherCareTests : GameTest
     public void J20_Songs()
     {
         SoundManager mfx = null; unlockScene unlock = null; GameObject panel = null, song = null, anim = null, fwd = null, pause = null;
-        Sprite[] shapes = { Resources.Load<Sprite>("s0"), Resources.Load<Sprite>("s1") }, toggle = { Resources.Load<Sprite>("paused"), Resources.Load<Sprite>("playing") };
+        Sprite[] shapes = { Art("s0"), Art("s1") }, toggle = { Art("paused"), Art("playing") };
         Engine.Load(12, "songs", () =>
         {
             mfx = Sounds(); unlock = Unlock(2);

@@ -16,7 +16,6 @@ public class MotherCheckupTests : GameTest
     unlockScene unlock;
     bool[] Done => unlock.IsWorkDone;
 
-    static Sprite S(string name) => Resources.Load<Sprite>(name);
     static List<string> Triggers(GameObject go) => go.GetComponent<Animator>().triggers;
     static GameObject An(GameObject go) { go.AddComponent<Animator>(); return go; }
     static GameObject Sp(GameObject go) { go.AddComponent<SpriteRenderer>(); return go; }
@@ -37,7 +36,7 @@ public class MotherCheckupTests : GameTest
         Add<iTweenPath>(Obj("path"), p => { p.pathName = "righthandPath"; p.nodes = new List<Vector3> { Vector3.zero, Vector3.one }; });
         GameObject m = An(Obj("mama1")), l = Obj("lips", 0, 3, m.transform);
         lips = l.AddComponent<SpriteRenderer>();
-        Add<MomyAnimationController>(m, c => { c.lipExpression = l; c.lips = Enum.GetNames(typeof(LipAnim)).Select(S).ToArray(); });
+        Add<MomyAnimationController>(m, c => { c.lipExpression = l; c.lips = Enum.GetNames(typeof(LipAnim)).Select(Art).ToArray(); });
         sfx = Obj("soundHandLer").AddComponent<AudioSource>();
         Add<soundHandLer>(sfx.gameObject, s => s.sound = Enumerable.Range(0, 8).Select(i => Clip("sfx" + i)).ToArray());
         Sounds();
@@ -71,7 +70,7 @@ public class MotherCheckupTests : GameTest
         dialog = Obj("dialog", active: false);
         Add<Cancel>(Box("cancel", 2, 2, 1, dialog.transform));
         baby = Sp(Obj("baby")).GetComponent<SpriteRenderer>();
-        Add<UltraSoundAnim>(usAnim, a => { a.ultraSoundSuccess = dialog; a.tableUltraSound = a.monitor = monitor; a.dialogBox = baby.gameObject; a.sceneUnlocker = u; a.dialogBoxSp = Enumerable.Range(0, 4).Select(i => S("baby" + i)).ToArray(); });
+        Add<UltraSoundAnim>(usAnim, a => { a.ultraSoundSuccess = dialog; a.tableUltraSound = a.monitor = monitor; a.dialogBox = baby.gameObject; a.sceneUnlocker = u; a.dialogBoxSp = Enumerable.Range(0, 4).Select(i => Art("baby" + i)).ToArray(); });
         Add<UltraSound>(Box("probe", 1.25f, -4), p => { p.handAnim = p.tableUltraSound = x; p.forUltraSound = belly; p.monitor = monitor; p.ultraSoundAnim = usAnim; });
 
         face = An(Box("face", 0, 3.5f)); swet = Obj("swet", active: false);
@@ -213,7 +212,7 @@ public class MotherCheckupTests : GameTest
         GameObject x = Obj("x"), cap = x, jugCap = An(Sp(Obj("jugCap")));
         Obj("BackButton").AddComponent<tk2dButton>();
         Obj("eatable").AddComponent<BoxCollider>();
-        Sprite[] fruits = Enumerable.Range(0, 6).Select(i => S("fruit" + i)).ToArray();
+        Sprite[] fruits = Enumerable.Range(0, 6).Select(i => Art("fruit" + i)).ToArray();
         glass = Box("glass", -2, -2);
         fill = Box("fill", -2, -1.4f, 0.5f, glass.transform);
         Add<ShowPixels>(fill, s => s.WantToEmpty = true);
@@ -224,7 +223,7 @@ public class MotherCheckupTests : GameTest
         pourer = An(Box("pourer", 1, 1.5f, 1, null, false)); water = Obj("water", active: false); hintJug = Obj("hintJug");
 
         Transform p = (panel = Obj("ShakeMain", active: false)).transform;
-        Add<loadHint>(panel, h => { h.Gobjfruits = hints; h.fruits = fruits; h.juiceGlassDrinking = fill; h.spritesGlass = new[] { S("g0"), S("g1") }; h.HintHand = new[] { x, x }; });
+        Add<loadHint>(panel, h => { h.Gobjfruits = hints; h.fruits = fruits; h.juiceGlassDrinking = fill; h.spritesGlass = new[] { Art("g0"), Art("g1") }; h.HintHand = new[] { x, x }; });
         GameObject jug = Box("jug", 0, 0, 1, p), bottle = Box("bottle", 2.5f, 1.5f, 1, p);
         green = Box("green", -2, 2, 1, p, false);
         Add<shakeBtnClick>(jug, s => { s.greenbtn = green; s.jugCap = jugCap; s.hintJug = hintJug; });
@@ -240,7 +239,7 @@ public class MotherCheckupTests : GameTest
         Add<bntOnMachine>(green, b => { b.machine = machine; b.hand = x; });
         Add<shakeDeactivation>(Box("done", -2.5f, 4, 1, p), d => d.shakeMain = panel);
         Add<shakeDeactivation>(Box("back", 2.5f, 4, 1, p), d => { d.shakeMain = panel; d.isCancel = true; });
-        Add<loadShakeItems>(item = Sp(Obj("item", parent: p)), l => l.GobjSprites = new[] { S("i0"), S("i1") });
+        Add<loadShakeItems>(item = Sp(Obj("item", parent: p)), l => l.GobjSprites = new[] { Art("i0"), Art("i1") });
     }
 
     [Fact]

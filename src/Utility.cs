@@ -46,11 +46,11 @@ public static class Utility
 	}
 
 	/// <summary>
-	/// The tap sound, only while sound is on.
+	/// The tap sound; the sound manager keeps it silent while the sound switches are off.
 	/// </summary>
 	public static void SoundPollInitCall()
 	{
-		if (AppController.IsSound && ProjectManager.MFX != null)
+		if (ProjectManager.MFX != null)
 			ProjectManager.MFX.Play(SoundName.buttonClick);
 	}
 }

@@ -15,7 +15,7 @@ static class Program
         Engine.RegisterLevel(2, "level selection", () =>
         {
             AddSoundManager();
-            Button("sound-button", 2.5f, 4.5f).AddComponent<GenericSoundOnOff>().OnOffSprites = new[] { Resources.Load<Sprite>("sound-on"), Resources.Load<Sprite>("sound-off") };
+            SoundButton();
         });
 
         Engine.LoadLevel(1);
@@ -38,7 +38,7 @@ static class Program
         LevelChange levelChange = play.AddComponent<LevelChange>();
         levelChange.isMainMenu = true;
         levelChange.LevelNumber = 2;
-        Button("sound-button", 2.5f, 4.5f).AddComponent<GenericSoundOnOff>().OnOffSprites = new[] { Resources.Load<Sprite>("sound-on"), Resources.Load<Sprite>("sound-off") };
+        SoundButton();
         DialogHandler dialogs = new GameObject("DialogController").AddComponent<DialogHandler>();
         dialogs.ExitDialog = Dialog("exit-dialog");
         dialogs.RateUsDialog = Dialog("rate-us-dialog");
@@ -52,6 +52,9 @@ static class Program
         foreach (SoundName name in Enum.GetValues(typeof(SoundName)))
             sounds.soundItem.Add(new SoundItem { soundName = name, clip = new AudioClip(name.ToString()) });
     }
+
+    static void SoundButton() =>
+        Button("sound-button", 2.5f, 4.5f).AddComponent<GenericSoundOnOff>().OnOffSprites = new[] { Resources.Load<Sprite>("sound-on"), Resources.Load<Sprite>("sound-off") };
 
     static GameObject Button(string name, float x, float y)
     {

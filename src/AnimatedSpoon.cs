@@ -37,11 +37,12 @@ public class AnimatedSpoon : MonoBehaviour {
 
     /// <summary>
     /// The lamp lock taken when Spoon started the drop is released here; disabling the object ends
-    /// its own Update.
+    /// its own Update, so the spoon is put back at its start here.
     /// </summary>
     void AnimEnd() {
         Lamp.isSomethingGoingOn = false;
         isAnimEnd = true;
+        gameObject.transform.position = initialPosition;
         gameObject.SetActive(false);
     }
 }

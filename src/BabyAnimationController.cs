@@ -72,9 +72,10 @@ public class BabyAnimationController : MonoBehaviour {
 		delay = 0.0f;
 		loopType = iTween.LoopType.none;
 		EaseType = iTween.EaseType.linear;
+		Vector3 startPoint = LeyeBall.transform.position;
 		iTween.MoveTo(LeyeBall, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
 		yield return new WaitForSeconds(time);
-		iTween.MoveTo(LeyeBall, iTween.Hash("x",LeyeBall.transform.position.x, "y", LeyeBall.transform.position.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+		iTween.MoveTo(LeyeBall, iTween.Hash("x",startPoint.x, "y", startPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
 	}
 	
 	//Right Eye Ball Movement
@@ -85,9 +86,10 @@ public class BabyAnimationController : MonoBehaviour {
 		delay = 0.0f;
 		loopType = iTween.LoopType.none;
 		EaseType = iTween.EaseType.linear;
+		Vector3 startPoint = ReyeBall.transform.position;
 		iTween.MoveTo(ReyeBall, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
 		yield return new WaitForSeconds(time);
-		iTween.MoveTo(ReyeBall, iTween.Hash("x",ReyeBall.transform.position.x, "y", ReyeBall.transform.position.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+		iTween.MoveTo(ReyeBall, iTween.Hash("x",startPoint.x, "y", startPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
 	}
 	
 	//Left Hand Movement

@@ -107,7 +107,7 @@ public class ItemButtonScroller : MonoBehaviour
                         scrollBarPosition.x -= v * Time.deltaTime;
                     }
 
-                    if (t >= inertiaDuration)
+                    if (t >= 1f)
                     {
                         scrollVelocity = 0.0f;
                     }
@@ -478,6 +478,11 @@ public class ItemButtonScroller : MonoBehaviour
     /// </summary>
     private void onItemClicked(int itemIndex)
     {
+        // An empty cell on the last line maps past the last item and picks nothing.
+        if (itemIndex >= totalItems)
+        {
+            return;
+        }
         Utility.SoundPollInitCall();
         if (isItemsLock)
         {

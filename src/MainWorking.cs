@@ -240,7 +240,10 @@ public class mainWorking : MonoBehaviour
 
                 // Only one picker shows at a time.
                 eatableObject.SetActive(true);
-                dressUpRef.SetActive(false);
+                if (dressUpRef != null)
+                {
+                    dressUpRef.SetActive(false);
+                }
 
             }
 
@@ -263,7 +266,10 @@ public class mainWorking : MonoBehaviour
             {
 
                 dressUpRef.SetActive(true);
-                eatableObject.SetActive(false);
+                if (eatableObject != null)
+                {
+                    eatableObject.SetActive(false);
+                }
 
             }
 

@@ -114,9 +114,16 @@ public class MoreGamesBanner : MonoBehaviour {
         WWW www = new WWW(url);
         yield return www;
         www.LoadImageIntoTexture(texture);
+        www.Dispose();
 
         Sprite image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 
+        // The banner shown before this one was made here too, so it is released.
+        if (img.overrideSprite != null)
+        {
+            Destroy(img.overrideSprite.texture);
+            Destroy(img.overrideSprite);
+        }
         img.overrideSprite = image;
 	}
 		

@@ -43,7 +43,7 @@ public class ShowPixels : MonoBehaviour {
 		else
 		{
 			CreateDummySpriteWithSprite();
-			i =  maskedSprite.height;
+			i =  maskedSprite.height - 1;
 		}
 
 		// jump is rows per step by integer division, e.g. height 256 with constIncrement 5 gives
@@ -182,10 +182,10 @@ public class ShowPixels : MonoBehaviour {
 	public IEnumerator PixelrReverse()
 	{
 
-		float i=maskedSprite.height;
-		while( i > 0)
+		float i=maskedSprite.height - 1;
+		while( i >= 0)
 		{
-			for(int j= (int)i; j > (i-jump); j--)
+			for(int j= (int)i; j > (i-jump) && j >= 0; j--)
 			{
 				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
 				for(int k = 0; k < colorPixel.Length; k ++ )
@@ -221,7 +221,8 @@ public class ShowPixels : MonoBehaviour {
 				else
 				{
 					knittingWorkingContrller.isCompletKniting = true;
-					i = 0;
+					// The step below brings i back to 0.
+					i = -jump;
 					break;
 				}
 

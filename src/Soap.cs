@@ -65,7 +65,7 @@ public class Soap : MonoBehaviour {
 		forSoapSpR = ForSoap.GetComponent<SpriteRenderer>();
 		DirtSpR = Dirt.GetComponent<SpriteRenderer>();
 		
-		if(CheckBabyAnimAvailable())
+		if(this.baby[AppController.babyNumber].GetComponent<Animator>() != null)
 		{
 			babyAnimator = this.baby[AppController.babyNumber].GetComponent<Animator>();
 		}
@@ -152,7 +152,7 @@ public class Soap : MonoBehaviour {
 							}
 							else
 							{
-								this.baby[0].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Crying);
+								this.baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Crying);
 							}
 							
 							isCryAnimOn = true;

@@ -51,7 +51,7 @@ public class Spoon : MonoBehaviour {
         // frames. The colour is only written during the first 0.5 s of that time.
         if(AnimatedSpoon.isSpoonInPosition)
         {
-            baby[0].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Eating);
+            baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Eating);
             food.SetActive(true);
             filledSpoon.GetComponent<SpriteRenderer>().sprite = emptySpoon;
             if (value>0)
@@ -68,7 +68,7 @@ public class Spoon : MonoBehaviour {
                 // Once alpha reaches zero, everything is restored for the next spoonful, and the
                 // position flag is cleared so this runs once.
                 soundHandLer.playClip(2);
-                baby[0].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Normal);
+                baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Normal);
                 value = 1;
                 food.GetComponent<SpriteRenderer>().color = new Color(food.GetComponent<SpriteRenderer>().color.r, food.GetComponent<SpriteRenderer>().color.g, food.GetComponent<SpriteRenderer>().color.b, value);
                 filledSpoon.GetComponent<SpriteRenderer>().sprite = filledSpoonSp;

@@ -47,12 +47,12 @@ public class Tablet : MonoBehaviour {
             // 1 to 0.
             if(value > 0)
             {
-                // Past 2 seconds the alpha stops dropping, but timing keeps advancing.
+                // Past 2 seconds the colour is no longer written, but alpha keeps dropping to the reset.
                 if (startTime <= 2)
                 {
                     forTabletSpR.color = new Color(forTabletSpR.color.r, forTabletSpR.color.g, forTabletSpR.color.b, value);
-                    value = value - 0.05f;
                 }
+                value = value - 0.05f;
                 startTime = startTime + Time.deltaTime;
             }
 

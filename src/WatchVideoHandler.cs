@@ -64,7 +64,7 @@ public class WatchVideoHandler : MonoBehaviour
 
     public void WatchVideoCaller()
     {
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
 
             PlayerPrefs.SetString("ObjectToFind", gameObject.name);

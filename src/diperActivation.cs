@@ -15,8 +15,9 @@ public class diperActivation : MonoBehaviour {
 	if(baby[AppController.babyNumber].GetComponent<Animator>() != null){
 	babyAnim = baby[AppController.babyNumber].GetComponent<Animator>();
 	}
-	// Static fields survive scene reloads, so the timer restarts from clean here.
+	// Static fields survive scene reloads, so the timer restarts from clean, not crying, here.
 	IsClean = true;
+	IsCrying = false;
 	}
 	
 	// Update is called once per frame
@@ -42,7 +43,7 @@ public class diperActivation : MonoBehaviour {
 				  IsCrying = true;
 				 }
 					 GandaDiper.SetActive(true);
-					 baby[0].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Crying);
+					 baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Crying);
 					 chosniListner.GetComponent<SpriteRenderer>().sprite = null;
 					 timeCount = 0.0f;
 					 // Stops the timer until something sets IsClean back to true.
@@ -52,7 +53,7 @@ public class diperActivation : MonoBehaviour {
 		   			}
 		}
 		if(!GandaDiper.activeInHierarchy){
-				baby[0].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Normal);
+				baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression",LipAnim.Normal);
 			}
 			
 		}

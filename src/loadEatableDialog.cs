@@ -20,9 +20,8 @@ public class loadEatableDialog : MonoBehaviour {
 
 	public void ChangeEatable()
 	{
-		// Integer Random.Range excludes the max, so the result is 0 to maxEatables-2; the last
-		// index is never picked.
-		AppController.MC_EatableNumber = Random.Range (0, maxEatables - 1);
+		// Integer Random.Range excludes the max, so the result is 0 to maxEatables-1.
+		AppController.MC_EatableNumber = Random.Range (0, maxEatables);
 		this.gameObject.GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> (path + AppController.MC_EatableNumber + ")");
 	}
 

@@ -3,8 +3,7 @@ using System.Collections.Generic; // Needed when using Lists
 
 public class mamaBabySoundHandler : MonoBehaviour {
 		/// <summary>
-		/// Static and created only once, so each Start appends this instance's clips after any
-		/// already added.
+		/// Static, and rebuilt in every Start, so it holds only the last starting instance's clips.
 		/// </summary>
 		private static List<AudioClip> _sound = new List<AudioClip>();
 		
@@ -13,6 +12,7 @@ public class mamaBabySoundHandler : MonoBehaviour {
 		// Use this for initialization
 		void Start () {
 		
+		_sound = new List<AudioClip>();
 		source = GetComponent<AudioSource>();
 		foreach(AudioClip element in sound)
 		{

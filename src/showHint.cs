@@ -56,7 +56,7 @@ public class showHint : MonoBehaviour {
 				if(Utility.isTouched())
 				{
 						Hand.SetActive(false);
-						isHintShow = true;
+						isHintShow = false;
 						count = 0;
 				}
 		}

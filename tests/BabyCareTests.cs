@@ -124,6 +124,7 @@ public class BabyCareTests : GameTest
     public void J23_Bath()
     {
         GameObject foam = null, anim = null;
+        Animator face = null;
         Scene(() =>
         {
             GameObject hair = Box("hair", 0, 2.5f, 1.5f), lather = Box("lather", 0, 0, 2), hat = Spr("hat"), moch = Spr("moch"), drops = Obj("drops", active: false);
@@ -135,7 +136,7 @@ public class BabyCareTests : GameTest
             Add<shampo>(bottle, s => { s.forShampo = hair; s.shampoAnim = anim; s.shampoSolotion = foam; s.hand = Obj("shampooHand"); });
             Add<Sponge>(Tool("Sponge", 0, -4), s => { s.ForSpong = hair; s.forShampo = foam; s.Hat = hat; s.moch = moch; s.hand = Obj("spongeHand");
                 s.HatSp = s.mochSp = Enumerable.Range(0, 5).Select(i => Art("hat" + i)).ToArray(); });
-            Add<Soap>(Tool("Soap", -2.5f, -4), s => { s.ForSoap = lather; s.Dirt = Spr("dirt"); s.baby = Baby(); });
+            Add<Soap>(Tool("Soap", -2.5f, -4), s => { s.ForSoap = lather; s.Dirt = Spr("dirt"); s.baby = Baby(); face = s.baby[0].AddComponent<Animator>(); });
             Add<Shower>(Tool("Shower", 1.2f, -4), s => { s.ForSoap = lather; s.Shampo = bottle; s.shampoSolotion = foam; s.Hat = hat; s.moch = moch;
                 s.showerPartical = Obj("showerDrops"); s.bodyDrops = drops; s.sceneUnlock = U; });
             Add<Towel>(Tool("Towel", 2.5f, -4), t => { t.forTowel = Box("body", 0, -0.5f, 2); t.bodyDrop = drops; t.sceneUnlock = U; });
@@ -153,7 +154,8 @@ public class BabyCareTests : GameTest
         Assert.True(!foam.activeSelf && hat.sprite.name == "hat0" && hat.color.a == 1);
 
         Press(V(-2.5f, -4), V(0, 0), 2.2f);
-        Assert.True(!On("dirt") && Lips == "cry" && cries.isPlaying && cries.loop && cries.clip.name == "cry0");
+        Assert.True(!On("dirt") && face.GetBool("eyeCloseToCry") && cries.isPlaying && cries.loop && cries.clip.name == "cry0");
+        Assert.Equal("handwave", face.triggers.Single());
 
         Engine.Hold(V(1.2f, -4), 1.5f);
         Assert.False(cries.isPlaying || fx.isPlaying);
@@ -171,11 +173,14 @@ public class BabyCareTests : GameTest
     public void J24_DiaperAndPowder()
     {
         GameObject panel = null, dirty = null, anim = null;
+        GameObject[] babies = null;
+        AppController.babyNumber = 1;
         Scene(() =>
         {
+            Spr("face-for-boy");
             W<tk2dButton>(W<BoxCollider>(Obj("BackButton", 0, 4.5f)));
             dirty = Obj("dirtyDiaper", active: false);
-            Add<diperActivation>(Obj("timer"), d => { d.GandaDiper = dirty; d.chosniListner = Spr("nipple"); d.baby = Baby(); });
+            Add<diperActivation>(Obj("timer"), d => { d.GandaDiper = dirty; d.chosniListner = Spr("nipple"); d.baby = babies = Baby().Concat(Baby()).ToArray(); });
             panel = Obj("panel", active: false);
             GameObject target = Box("target", 0, 0, 1, panel.transform), flap = Obj("flap", 0, 0, panel.transform), hand = Obj("diaperHand", 0, 0, panel.transform);
             for (int i = 0; i < 4; i++)
@@ -193,7 +198,8 @@ public class BabyCareTests : GameTest
         Engine.Frame();
 
         Engine.Run(5f);
-        Assert.True(dirty.activeSelf && Lips == "cry" && cries.isPlaying && cries.loop && cries.clip.name == "cry0");
+        Assert.Equal(new[] { null, "cry" }, babies.Select(b => R(b.transform.GetChild(0).gameObject).sprite?.name)); // the chosen baby cries
+        Assert.True(dirty.activeSelf && cries.isPlaying && cries.loop && cries.clip.name == "cry0");
         Engine.Tap(V(-2.5f, -4.5f));
         Assert.True(panel.activeSelf && On("diaperHand") && !back.enabled);
         for (int i = 0; i < 4; i++) Engine.Drag(V(-2 + i * 1.2f, -3), V(0, 0), 2);

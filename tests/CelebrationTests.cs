@@ -186,10 +186,12 @@ public class CelebrationTests : GameTest
         baby.SendMessage("ChangeExpression", LipAnim.Smile);
         baby.SendMessage("Left_EyeBallMovement");
         Assert.Same(lips[1], babyLips.sprite);
-        Engine.Run(1.02f);
+        Transform eye = GameObject.Find("left eye").transform;
+        Engine.Run(1f);
+        Assert.Equal(new Vector3(0.47f, 0.737f, 0), eye.position);
+        Engine.Run(0.02f);
         Assert.Same(lips[3], mamaLips.sprite);
         Assert.True(Playing(SoundName.breath));
-        Assert.Equal(new Vector3(0.47f, 0.737f, 0), GameObject.Find("left eye").transform.position);
         Engine.Run(0.3f);
         Assert.Same(lips[3], babyLips.sprite);
         baby.SendMessage("ChangeExpression", LipAnim.Crying);
@@ -201,6 +203,7 @@ public class CelebrationTests : GameTest
         Assert.InRange(hand.position.x, 2.4f, 2.5f);
         Engine.Run(4.8f);                                   // 10.3 s: back along the reversed path
         Assert.Equal(new Vector3(2, -1, 0), hand.position);
+        Assert.Equal(new Vector3(-0.4f, 0.7f, 0), eye.position);
         Assert.Equal(50f, hand.eulerAngles.z, 3);
 
         ProjectManager.mom.ChangeLipAnim(LipAnim.Crying);

@@ -283,8 +283,11 @@ public class MenuTests : GameTest
         banner.SetActive(true);
         Engine.Frame();
         Assert.Equal("bottom_2 dialog_2", Shown(banner));
+        Sprite old = banner.GetComponent<MoreGamesBanner>().bottomBannerImage.overrideSprite;
+        Texture2D oldTexture = old.texture;
         Engine.Run(10);
         Assert.Equal("bottom_1 dialog_1", Shown(banner));
+        Assert.True(old == null && oldTexture == null); // the banner it replaced is released
 
         Application.internetReachability = NetworkReachability.NotReachable;
         Engine.LoadLevel(1);

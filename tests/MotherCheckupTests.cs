@@ -158,21 +158,22 @@ public class MotherCheckupTests : GameTest
         NoExceptions();
     }
 
-    static Vector2 Item(int i) => V((50 + 100 * i - 400) / 128f, -3.2f);
+    // Five foods in two rows of three; the last cell stays empty.
+    static Vector2 Item(int i) => V((50 + 100 * (i % 3) - 400) / 128f, -3.2f - 100 / 128f * (i / 3));
 
     void FeedScene()
     {
         mom = Mother();
         dlg = An(Sp(Obj("dialog")));
-        Add<loadEatableDialog>(dlg, d => { d.maxEatables = 4; d.path = "food ("; });
+        Add<loadEatableDialog>(dlg, d => { d.maxEatables = 3; d.path = "food ("; });
         Add<eatablesScripts>(Obj("eatables"), e => { e.eatAblesDialog = dlg; e.Hand = hand = Obj("hand"); });
-        Add<UnlockedArray>(Obj("unlocked"), a => a.eatAbles = new[] { 0, 0, 0, 3 });
+        Add<UnlockedArray>(Obj("unlocked"), a => a.eatAbles = new[] { 0, 0, 0, 0, 3 });
         GameObject scroller = Obj("EatableScroller");
         item = Box("item", 2.5f, 0);
         Add<ItemButtonScroller>(scroller, s =>
         {
-            s.optionsSkin = new GUISkin { customStyles = Enumerable.Range(0, 5).Select(i => new GUIStyle { normal = { background = new Texture2D(100, 100) } }).ToArray() };
-            s.rowSelectedStyle = new GUIStyle(); s.windowPosition = V(0, 1000); s.windowSize = V(800, 280);
+            s.optionsSkin = new GUISkin { customStyles = Enumerable.Range(0, 6).Select(i => new GUIStyle { normal = { background = new Texture2D(100, 100) } }).ToArray() };
+            s.rowSelectedStyle = new GUIStyle(); s.windowPosition = V(0, 1000); s.windowSize = V(800, 280); s.parallelItems = 2;
             s.orientation = ItemButtonScroller.ORIENTATION.HORIZONTAL; s.isItemsLock = s.SendIndexInStart = true; s.listener = item;
         });
         Add<ListnarEatables>(item, l => { l.Path = "food ("; l.hand = hand; });
@@ -188,7 +189,7 @@ public class MotherCheckupTests : GameTest
         dlg.SendMessage("ChangeEatable"); // the dialog clip's event
         int wanted = AppController.MC_EatableNumber;
         Assert.Equal($"food ({wanted})", R(dlg).sprite.name);
-        Engine.Tap(Item(3)); // locked: 3 games needed, 1 played
+        Engine.Tap(Item(4)); // locked: 3 games needed, 1 played
         Assert.True(AppController.showPurchaseDialogue && AppController.toPlay == 2 && hand.activeSelf);
 
         Gesture(Item(wanted), V(0, 3), 0.3f, 20);
@@ -203,6 +204,9 @@ public class MotherCheckupTests : GameTest
         Engine.Tap(Item(other));
         Assert.Equal(other, ListnarEatables.SelectedEatable);
         Assert.Equal("start", Triggers(dlg).Last());
+        Engine.Run(0.5f);
+        Engine.Tap(Item(5)); // the empty cell picks nothing
+        Assert.Equal(other, ListnarEatables.SelectedEatable);
         NoExceptions();
     }
 
@@ -274,6 +278,7 @@ public class MotherCheckupTests : GameTest
         Engine.Touch(V(0, 2), TouchPhase.Stationary);
         Assert.True(!glass.activeSelf && table.activeSelf && !bntOnMachine.juiceMaked);
         Assert.Equal(new Vector3(-2, -2, 0), glass.transform.position);
+        Assert.DoesNotContain(Engine.Errors, e => e.Contains("out of bounds"));
         NoExceptions();
     }
 }

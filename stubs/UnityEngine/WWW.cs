@@ -29,5 +29,8 @@ namespace UnityEngine
             texture.name = url;
             texture.Resize(64, 64, Color.white);
         }
+
+        /// <summary>Nothing is held open here.</summary>
+        public void Dispose() { }
     }
 }

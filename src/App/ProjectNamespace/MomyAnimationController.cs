@@ -120,11 +120,12 @@ namespace App.ProjectNamespace
                     delay = 0.0f;
                     loopType = iTween.LoopType.none;
                     EaseType = iTween.EaseType.linear;
+                    Vector3 startAngles = Lhand.transform.eulerAngles;
                     iTween.RotateTo(Lhand, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "z", EndPoint.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
                     // Waits for the first rotation to finish so the return tween does not overlap
                     // it.
                     yield return new WaitForSeconds(time);
-                    iTween.RotateTo(Lhand, iTween.Hash("x", Lhand.transform.position.x, "y", Lhand.transform.position.y, "z", Lhand.transform.position.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+                    iTween.RotateTo(Lhand, iTween.Hash("x", startAngles.x, "y", startAngles.y, "z", startAngles.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
                 }
             }
         }

@@ -48,8 +48,7 @@ public class AdDialogHandler : MonoBehaviour {
    }
 
    public IEnumerator HideAdDialog () {
-     Hashtable iTweenArgs = iTween.Hash("x", 0, "y", 0, "time", 0.5, "easetype", iTween.EaseType.linear, "delay", 0, "looptype", iTween.LoopType.none);
-     iTween.ScaleTo (adDialog, iTweenArgs);
+     iTween.ScaleTo (adDialog, iTween.Hash("x", 0, "y", 0, "time", 0.5, "easetype", iTween.EaseType.linear, "delay", 0, "looptype", iTween.LoopType.none));
      // Waits as long as the 0.5 s shrink tween, so the dialog is deactivated only after it ends.
      yield return new WaitForSeconds(0.5f);
      adDialog.SetActive(false);

@@ -7,7 +7,7 @@ public class AnimatedFidder : MonoBehaviour {
     public static bool isAnimEnd;
     public static bool isSoundEnd;
     public static bool fidderInPosition=false;
-    private Vector3 initioalPosition;
+    private Vector3 initialPosition;
     public  GameObject sceneUnlock;
 
     /// <summary>
@@ -21,7 +21,7 @@ public class AnimatedFidder : MonoBehaviour {
 
     // Use this for initialization
     void Awake () {
-        initioalPosition = gameObject.transform.position;
+        initialPosition = gameObject.transform.position;
         gameObject.GetComponent<SpriteRenderer>().enabled = false;
     }
 	
@@ -52,7 +52,7 @@ public class AnimatedFidder : MonoBehaviour {
         Lamp.isSomethingGoingOn = false;
         sceneUnlock.GetComponent<unlockScene>().UpdateStatus(2);
         isAnimEnd = true;
-        gameObject.transform.position = initioalPosition;
+        gameObject.transform.position = initialPosition;
         gameObject.GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("BabyAnimationController").GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Normal);
     }

@@ -117,7 +117,7 @@ public class BabyAnimationController : MonoBehaviour {
 		{
 			lipExpression.GetComponent<SpriteRenderer>().sprite=lips[(int)lipAnim];
 			yield return new WaitForSeconds (animtime);
-			lipExpression.GetComponent<SpriteRenderer>().sprite=lips[3];
+			lipExpression.GetComponent<SpriteRenderer>().sprite=lips[(int)LipAnim.Normal];
 			if(ProjectManager.MFX != null)
 				ProjectManager.MFX.Play(SoundName.babbyGiggle);
 				

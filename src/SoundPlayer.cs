@@ -26,10 +26,8 @@ public class SoundPlayer : MonoBehaviour {
 
     IEnumerator PlayMamaVOs() {
 
-        // The int upper bound is exclusive, so this picks 44 to 49, and SoundName must define
-        // those values.
-        int tempVO = Random.Range(44, 50);
-        ProjectManager.MFX.Play((SoundName)tempVO);
+        // The int upper bound is exclusive, so this picks one of mamaVO_1 to mamaVO_6.
+        ProjectManager.MFX.Play((SoundName)Random.Range((int)SoundName.mamaVO_1, (int)SoundName.mamaVO_6 + 1));
 
 
         yield return new WaitForSeconds(3);

@@ -22,7 +22,7 @@ namespace App.ProjectNamespace
         private GameObject ReyeBall;
         private GameObject Lhand;
         private GameObject Rhand;
-        private Vector3 EndPoint;
+        private Vector3 endAngles;
         private float time = 1.0f;
         private float delay;
         private iTween.LoopType loopType;
@@ -114,14 +114,14 @@ namespace App.ProjectNamespace
                     // time, delay, loopType and EaseType are fields shared with
                     // Right_HandMovement. Each coroutine sets them just before its tween, so
                     // values read after a wait may have been changed by the other.
-                    EndPoint = new Vector3(0, 0, -10.0f);
+                    endAngles = new Vector3(0, 0, -10.0f);
 
                     time = 1.0f;
                     delay = 0.0f;
                     loopType = iTween.LoopType.none;
                     EaseType = iTween.EaseType.linear;
                     Vector3 startAngles = Lhand.transform.eulerAngles;
-                    iTween.RotateTo(Lhand, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "z", EndPoint.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+                    iTween.RotateTo(Lhand, iTween.Hash("x", endAngles.x, "y", endAngles.y, "z", endAngles.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
                     // Waits for the first rotation to finish so the return tween does not overlap
                     // it.
                     yield return new WaitForSeconds(time);
@@ -139,19 +139,19 @@ namespace App.ProjectNamespace
                     Debug.Log("Inside If");
                     // Forward path and rotation take 3 s and the reversed path another 3 s, 6 s in
                     // all. The next right-hand call comes 8 s later, so they do not overlap.
-                    EndPoint = new Vector3(0, 0, 3.1f);
+                    endAngles = new Vector3(0, 0, 3.1f);
 
                     time = 3.0f;
                     delay = 0.0f;
                     loopType = iTween.LoopType.none;
                     EaseType = iTween.EaseType.linear;
-                    iTween.RotateTo(Rhand, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "z", EndPoint.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+                    iTween.RotateTo(Rhand, iTween.Hash("x", endAngles.x, "y", endAngles.y, "z", endAngles.z, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
 
                     // Needs an iTweenPath named "righthandPath" in the scene.
                     iTween.MoveTo(Rhand, iTween.Hash("path", iTweenPath.GetPath("righthandPath"), "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
                     yield return new WaitForSeconds(time);
                     iTween.MoveTo(Rhand, iTween.Hash("path", iTweenPath.GetPathReversed("righthandPath"), "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
-                    iTween.RotateTo(Rhand, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "z", 50, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+                    iTween.RotateTo(Rhand, iTween.Hash("x", endAngles.x, "y", endAngles.y, "z", 50, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
                 }
             }
             else
@@ -211,7 +211,7 @@ namespace App.ProjectNamespace
              
             // Calls are not cancelled. If two overlap, the first to finish resets the mouth while
             // the later one is still timing.
-            lipExpression.GetComponent<SpriteRenderer>().sprite = lips[3];
+            lipExpression.GetComponent<SpriteRenderer>().sprite = lips[(int)LipAnim.Normal];
 
             if (ProjectManager.MFX != null)
                 ProjectManager.MFX.Play(SoundName.breath);
@@ -233,16 +233,16 @@ namespace App.ProjectNamespace
         {
             StartCoroutine(ChangeExpression(LipAnim.MouthOpen, 1.3f));
 
-            Transform E2 = GameObject.Find("eye-ball-2").GetComponent<Transform>();
-            E2.position = new Vector2(E2.position.x - 0.2f, E2.position.y);
-            Transform E1 = GameObject.Find("eye-ball-1").GetComponent<Transform>();
-            E1.position = new Vector2(E1.position.x + 0.2f, E1.position.y);
+            Transform eyeBall2 = GameObject.Find("eye-ball-2").GetComponent<Transform>();
+            eyeBall2.position = new Vector2(eyeBall2.position.x - 0.2f, eyeBall2.position.y);
+            Transform eyeBall1 = GameObject.Find("eye-ball-1").GetComponent<Transform>();
+            eyeBall1.position = new Vector2(eyeBall1.position.x + 0.2f, eyeBall1.position.y);
 
             yield return new WaitForSeconds(0.1f);
 
             // Undone relative to the current position, so any move made during the wait is kept.
-            E2.position = new Vector2(E2.position.x  + 0.2f, E2.position.y);
-            E1.position = new Vector2(E1.position.x  - 0.2f, E1.position.y);
+            eyeBall2.position = new Vector2(eyeBall2.position.x  + 0.2f, eyeBall2.position.y);
+            eyeBall1.position = new Vector2(eyeBall1.position.x  - 0.2f, eyeBall1.position.y);
         }
 
 

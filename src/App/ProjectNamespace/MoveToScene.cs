@@ -73,14 +73,14 @@ namespace App.ProjectNamespace
         {
 
             dialogPreviousLevel.SetActive(true);
-            S_H__BackButtons(false);
+            EnableButtonsBehindDialog(false);
 
         }
         void HideDialog()
         {
 
             dialogPreviousLevel.SetActive(false);
-            S_H__BackButtons(true);
+            EnableButtonsBehindDialog(true);
 
         }
 
@@ -88,7 +88,7 @@ namespace App.ProjectNamespace
         /// Turns the colliders of all eight scene buttons, home and sound on or off together, so
         /// taps cannot reach them while the dialog is open.
         /// </summary>
-        void S_H__BackButtons(bool value)
+        void EnableButtonsBehindDialog(bool value)
         {
 
             for (int i = 1; i <= 8; i++)

@@ -11,10 +11,10 @@ public class CreamTube : MonoBehaviour
     Vector2 offset;
     Vector3 initialPosition;
     /// <summary>
-    /// startTime is the time held over the target, startTime2 is the fade time, and value is the
-    /// current alpha, starting at 1.
+    /// holdTime is the time held over the target, fadeTime the time since the fade began, and
+    /// alpha starts at 1.
     /// </summary>
-    float startTime, startTime2, value = 1;
+    float holdTime, fadeTime, alpha = 1;
     /// <summary>
     /// isCreamOn means the full amount was applied. isCreamGone is set from outside this class and
     /// starts the fade in Update.
@@ -26,7 +26,7 @@ public class CreamTube : MonoBehaviour
     public Sprite creamTubeForUse, creamTubeForShow;
     public GameObject hint;
 
-    private SpriteRenderer forCream0SpR, forCream1SpR;
+    private SpriteRenderer tubeCream1SpR, tubeCream2SpR;
     private Animator mamaAnimator;
 
     public bool SetInitialPos;
@@ -47,8 +47,8 @@ public class CreamTube : MonoBehaviour
         if (SetInitialPos)
             initialPosition = setThispos;
 
-        forCream0SpR = tubeCream1.GetComponent<SpriteRenderer>();
-        forCream1SpR = tubeCream2.GetComponent<SpriteRenderer>();
+        tubeCream1SpR = tubeCream1.GetComponent<SpriteRenderer>();
+        tubeCream2SpR = tubeCream2.GetComponent<SpriteRenderer>();
     }
 
     void Start()
@@ -95,7 +95,7 @@ public class CreamTube : MonoBehaviour
                     hint.SetActive(false);
                     // Checked against the value before this frame's deltaTime is added, so each
                     // stage starts on the frame after its threshold is crossed.
-                    if (startTime > 0.6f)
+                    if (holdTime > 0.6f)
                     {
                         tubeCream2.SetActive(true);
                         ProjectManager.mom.StopItween();
@@ -103,17 +103,17 @@ public class CreamTube : MonoBehaviour
                         cream1 = false;
                         mamaAnimator.SetBool("ultrasoundOn", false);
                         mamaAnimator.SetBool("ultrasoundOff", false);
-                        // Once this is set the block no longer runs, so startTime stays where it
+                        // Once this is set the block no longer runs, so holdTime stays where it
                         // is until a fade resets it.
                         isCreamOn = true;
                     }
-                    else if (startTime > 0.3f)
+                    else if (holdTime > 0.3f)
                     {
                         tubeCream1.SetActive(true);
                         cream1 = true;
                         HandAnim.SetActive(true);
                     }
-                    startTime += Time.deltaTime;
+                    holdTime += Time.deltaTime;
                 }
             }
             // on release put object at its initial position and disable detected for it
@@ -143,28 +143,28 @@ public class CreamTube : MonoBehaviour
             // the next branch fades tubeCream2.
             if (cream1 && !isCreamOn)
             {
-                if (value > 0)
+                if (alpha > 0)
                 {
                     // Alpha is written only during the first 2 seconds of the fade; the reset
                     // below restores full alpha.
-                    if (startTime2 <= 2)                    
-                    forCream0SpR.color = new Color(forCream0SpR.color.r, forCream0SpR.color.g, forCream0SpR.color.b, value);
+                    if (fadeTime <= 2)                    
+                    tubeCream1SpR.color = new Color(tubeCream1SpR.color.r, tubeCream1SpR.color.g, tubeCream1SpR.color.b, alpha);
                     // Alpha falls by 0.01 per frame, not per second, so it takes about 100 frames
                     // from 1 to 0 whatever the frame rate.
-                    value -= 0.01f;
-                    startTime2 += Time.deltaTime;
+                    alpha -= 0.01f;
+                    fadeTime += Time.deltaTime;
                     
                 }
                 else
                 {
                     mamaAnimator.SetBool("ultrasoundOn", false);
                     mamaAnimator.SetBool("ultrasoundOff", true);
-                    // Resets value and both timers so the next cream application starts from the
+                    // Resets alpha and both timers so the next cream application starts from the
                     // beginning.
-                    value = 1;
-                    startTime2 = 0;
-                    startTime = 0;
-                    forCream0SpR.color = new Color(forCream0SpR.color.r, forCream0SpR.color.g, forCream0SpR.color.b, value);
+                    alpha = 1;
+                    fadeTime = 0;
+                    holdTime = 0;
+                    tubeCream1SpR.color = new Color(tubeCream1SpR.color.r, tubeCream1SpR.color.g, tubeCream1SpR.color.b, alpha);
                     tubeCream1.SetActive(false);
                     cream1 = false;
                     isCreamGone = false;
@@ -173,21 +173,21 @@ public class CreamTube : MonoBehaviour
             }
             else if (isCreamOn)
             {
-                if (value > 0)
+                if (alpha > 0)
                 {
-                    if (startTime2 <= 2)
-                        forCream1SpR.color = new Color(forCream1SpR.color.r, forCream1SpR.color.g, forCream1SpR.color.b, value);
-                    value -= 0.01f;
-                    startTime2 += Time.deltaTime;
+                    if (fadeTime <= 2)
+                        tubeCream2SpR.color = new Color(tubeCream2SpR.color.r, tubeCream2SpR.color.g, tubeCream2SpR.color.b, alpha);
+                    alpha -= 0.01f;
+                    fadeTime += Time.deltaTime;
                 }
                 else
                 {
                     mamaAnimator.SetBool("ultrasoundOn", false);
                     mamaAnimator.SetBool("ultrasoundOff", true);
-                    value = 1;
-                    startTime2 = 0;
-                    startTime = 0;
-                    forCream1SpR.color = new Color(forCream1SpR.color.r, forCream1SpR.color.g, forCream1SpR.color.b, value);
+                    alpha = 1;
+                    fadeTime = 0;
+                    holdTime = 0;
+                    tubeCream2SpR.color = new Color(tubeCream2SpR.color.r, tubeCream2SpR.color.g, tubeCream2SpR.color.b, alpha);
                     tubeCream2.SetActive(false);
                     isCreamOn = false;
                     isCreamGone = false;

@@ -11,7 +11,7 @@ public class Lamp : MonoBehaviour {
     public static bool isFidderDone;
     public static bool isSomethingGoingOn;
 
-    private float startTime;
+    private float sleepTime;
 
     public GameObject blackShade;
     public GameObject[] baby;
@@ -59,8 +59,8 @@ public class Lamp : MonoBehaviour {
 		// isSoundPlay.
 		if(isSleeping)
         {
-            startTime =startTime + Time.deltaTime;
-            if(startTime > 5)
+            sleepTime =sleepTime + Time.deltaTime;
+            if(sleepTime > 5)
             {
                 if(!isSoundPlay)
                 {
@@ -97,7 +97,7 @@ public class Lamp : MonoBehaviour {
                 isSoundPlay = false;
                 gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 blackShade.SetActive(false);
-                startTime = 0;
+                sleepTime = 0;
                 indecatorForTissue.SetActive(true);
                 isSleepingComplete = false;
                 isSleeping = false;

@@ -31,7 +31,7 @@ public class Shower : MonoBehaviour {
 	/// Shared by all three rinses. Colours are updated only while it is 3 or less, and it is reset
 	/// to 0 when a rinse ends.
 	/// </summary>
-	private float startTime;
+	private float rinseTime;
 	
 	public GameObject bodyDrops;
 	
@@ -90,24 +90,24 @@ public class Shower : MonoBehaviour {
 				bodyDrops.SetActive(true);
 				// Restarts the towel timer on every rinse frame, so drying needs a full second
 				// after the last shower.
-				Towel.startTime = 0f;
+				Towel.dryingTime = 0f;
 				Towel.isThumbAnimCanRun = true;
 				
-				if(Soap.value > 0f && !showerForSoap && Soap.isSoapDone)
+				if(Soap.latherAlpha > 0f && !showerForSoap && Soap.isSoapDone)
 				{
-					if (startTime <= 3) 
+					if (rinseTime <= 3) 
 					{
-						forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.value);
+						forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.latherAlpha);
 					}
 					
 					// Drops by 0.01 per frame, not per second. From 1 it falls below 0.7 after
 					// about 31 frames, and then showerForSoap finishes the fade even after
 					// release.
-					Soap.value -= 0.01f;
+					Soap.latherAlpha -= 0.01f;
 					
-					startTime += Time.deltaTime;
+					rinseTime += Time.deltaTime;
 					
-					if(Soap.value < 0.7f)
+					if(Soap.latherAlpha < 0.7f)
 					{
 						sceneUnlock.GetComponent<unlockScene>().UpdateStatus(0);
 						
@@ -123,21 +123,21 @@ public class Shower : MonoBehaviour {
 				
 				#region showerWashHat
 				
-				if(Sponge.value > 0f && !showerForSpong && Sponge.isSpongDone)
+				if(Sponge.hatMochAlpha > 0f && !showerForSpong && Sponge.isSpongDone)
 				{
-					if (startTime <= 3) 
+					if (rinseTime <= 3) 
 					{
-						HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.value);
-						mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.value);
+						HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.hatMochAlpha);
+						mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.hatMochAlpha);
 					}
 					
-					Sponge.value -= 0.01f;
+					Sponge.hatMochAlpha -= 0.01f;
 					
-					startTime += Time.deltaTime;
+					rinseTime += Time.deltaTime;
 					
 					// Past this point the fade continues in the showerForSpong block without
 					// touch.
-					if(Sponge.value < 0.7f)
+					if(Sponge.hatMochAlpha < 0.7f)
 					{												
 						sceneUnlock.GetComponent<unlockScene>().UpdateStatus(1);
 						
@@ -154,24 +154,24 @@ public class Shower : MonoBehaviour {
 				#endregion
 				
 				#region showerWashShampo
-				if(Sponge.value1 > 0f && !showerForShampo && !Sponge.shampoEnd)
+				if(Sponge.shampooAlpha > 0f && !showerForShampo && !Sponge.shampoEnd)
 				{
-					if (startTime <= 3) 
+					if (rinseTime <= 3) 
 					{
-						shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.value1);
+						shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.shampooAlpha);
 					}
 					
-					Sponge.value1 -= 0.01f;
+					Sponge.shampooAlpha -= 0.01f;
 					
-					startTime += Time.deltaTime;
+					rinseTime += Time.deltaTime;
 					
 
 					// Uses a lower threshold than soap or sponge. About 21 frames from 1 reach it.
-					if(Sponge.value1 < 0.8f)
+					if(Sponge.shampooAlpha < 0.8f)
 					{
 						sceneUnlock.GetComponent<unlockScene>().UpdateStatus(2);
 						
-						startTime = 0f;
+						rinseTime = 0f;
 						
 						showerForShampo = true;
 						
@@ -206,22 +206,22 @@ public class Shower : MonoBehaviour {
 		{
 
 
-			if(Soap.value > 0f)
+			if(Soap.latherAlpha > 0f)
 			{
-				if (startTime <= 3) {
-					forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.value);
+				if (rinseTime <= 3) {
+					forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.latherAlpha);
 				}
 				
-				Soap.value -= 0.01f;
+				Soap.latherAlpha -= 0.01f;
 				
-				startTime += Time.deltaTime;
+				rinseTime += Time.deltaTime;
 			}
 			else
 			{
-				Soap.value = 0f;
-				forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.value);
+				Soap.latherAlpha = 0f;
+				forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,Soap.latherAlpha);
 				
-				startTime = 0f;
+				rinseTime = 0f;
 				
 				isShowerDoneForSoap = true;
 				
@@ -236,24 +236,24 @@ public class Shower : MonoBehaviour {
 		#region showerWashHat
 		if(showerForSpong)
 		{
-			if(Sponge.value > 0f)
+			if(Sponge.hatMochAlpha > 0f)
 			{
-				if (startTime <= 3) {
-					HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.value);
-					mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.value);
+				if (rinseTime <= 3) {
+					HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.hatMochAlpha);
+					mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.hatMochAlpha);
 				}
 				
-				Sponge.value -= 0.01f;
+				Sponge.hatMochAlpha -= 0.01f;
 				
-				startTime += Time.deltaTime;
+				rinseTime += Time.deltaTime;
 			}
 			else
 			{
-				Sponge.value = 0f;
-				HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.value);
-				mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.value);
+				Sponge.hatMochAlpha = 0f;
+				HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,Sponge.hatMochAlpha);
+				mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,Sponge.hatMochAlpha);
 				
-				startTime = 0f;
+				rinseTime = 0f;
 				
 				isShowerDoneForSponge = true;
 				
@@ -279,29 +279,29 @@ public class Shower : MonoBehaviour {
 		#region showerForShampo
 		if(showerForShampo)
 		{
-			if(Sponge.value1 > 0f)
+			if(Sponge.shampooAlpha > 0f)
 			{
-				if (startTime <= 3) 
+				if (rinseTime <= 3) 
 				{
-					shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.value1);
+					shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.shampooAlpha);
 				}
 				
-				Sponge.value1 -= 0.01f;
+				Sponge.shampooAlpha -= 0.01f;
 				
-				startTime += Time.deltaTime;
+				rinseTime += Time.deltaTime;
 			}
 			else
 			{
 				// Reset to 1, not 0, so the next shampoo round starts fully visible.
-				Sponge.value1 = 1f;
-				shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.value1);
+				Sponge.shampooAlpha = 1f;
+				shamposolotionSpR.color = new Color(shamposolotionSpR.color.r,shamposolotionSpR.color.g,shamposolotionSpR.color.b,Sponge.shampooAlpha);
 				
 				ShampoAnimEnd.isAnimEnd = false;
 				
 				// Turns shampoo use back on for another round.
 				Shampo.GetComponent<Collider2D>().enabled = true;
 				
-				startTime = 0f;
+				rinseTime = 0f;
 				
 				
 				

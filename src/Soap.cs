@@ -13,24 +13,24 @@ public class Soap : MonoBehaviour {
 	/// <summary>
 	/// Lather alpha from 0 to 1. Shower later lowers it back to 0.
 	/// </summary>
-	public static float value;
+	public static float latherAlpha;
 
 	private Vector3 initialPosition;
 	
 	private Vector2 offset;
 	
-	private float startTime;
+	private float latherTime;
 	
 	public Sprite spForUse;
 	/// <summary>
-	/// Dirt alpha. It falls at the same rate as value rises.
+	/// Dirt alpha. It falls at the same rate as latherAlpha rises.
 	/// </summary>
-	private float value1 = 1f;
+	private float dirtAlpha = 1f;
 	public Sprite spForShow;
 	
 	public GameObject ForSoap;
 	public GameObject Dirt;
-	private SpriteRenderer objSpr,forSoapSpR,DirtSpR;
+	private SpriteRenderer soapSpR,forSoapSpR,DirtSpR;
 	
 	public GameObject []baby;
 	
@@ -54,14 +54,14 @@ public class Soap : MonoBehaviour {
 	{
 		// Static state is cleared per enable so a new bath starts unwashed.
 		isSoapDone = false;
-		value = 0f;
+		latherAlpha = 0f;
 		isCryAnimOn = false;
 	}
 	
 	void Awake()
 	{
 		initialPosition = gameObject.transform.position;
-		objSpr = GetComponent<SpriteRenderer>();
+		soapSpR = GetComponent<SpriteRenderer>();
 		forSoapSpR = ForSoap.GetComponent<SpriteRenderer>();
 		DirtSpR = Dirt.GetComponent<SpriteRenderer>();
 		
@@ -95,7 +95,7 @@ public class Soap : MonoBehaviour {
 					
 					detected = true;
 					
-					objSpr.sprite = spForUse;
+					soapSpR.sprite = spForUse;
 				}
 			}
 		#endregion	
@@ -127,20 +127,20 @@ public class Soap : MonoBehaviour {
 					}
 						// At 0.01 per frame it takes about 100 overlapping frames to reach full
 						// lather.
-						if(value < 1f)
+						if(latherAlpha < 1f)
 						{
-							if (startTime <= 2f) 
+							if (latherTime <= 2f) 
 							{
-								forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,value);
+								forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,latherAlpha);
 								
-								DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,value1);
+								DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,dirtAlpha);
 							}
 							
-							value += 0.01f;
+							latherAlpha += 0.01f;
 							
-							value1 -= 0.01f;
+							dirtAlpha -= 0.01f;
 							
-							startTime += Time.deltaTime;
+							latherTime += Time.deltaTime;
 							
 							// Setting this blocks the towel and lets Shower rinse the soap.
 							isSoapDone = true;
@@ -159,11 +159,11 @@ public class Soap : MonoBehaviour {
 							
 							// A float step of 0.01 can go slightly below 0, so it is clamped
 							// before the dirt is hidden.
-							if(value1 < 0f)
+							if(dirtAlpha < 0f)
 							{								
-								value1 = 0f;
+								dirtAlpha = 0f;
 								
-								DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,value1);
+								DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,dirtAlpha);
 								
 								Dirt.SetActive(false);
 							}
@@ -171,13 +171,13 @@ public class Soap : MonoBehaviour {
 						else
 						{
 							// Full lather: the values are clamped and the rinse hint is shown.
-							startTime = 0f;
+							latherTime = 0f;
 							
-							value = 1f;
-							value1 = 0f;
+							latherAlpha = 1f;
+							dirtAlpha = 0f;
 							
-							forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,value);
-							DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,value1);
+							forSoapSpR.color = new Color(forSoapSpR.color.r,forSoapSpR.color.g,forSoapSpR.color.b,latherAlpha);
+							DirtSpR.color = new Color(DirtSpR.color.r,DirtSpR.color.g,DirtSpR.color.b,dirtAlpha);
 						
 							if(CheckBabyAnimAvailable())
 							{
@@ -213,7 +213,7 @@ public class Soap : MonoBehaviour {
 				// The soap returns to its start after every drag.
 				gameObject.transform.position = initialPosition;
 				
-				objSpr.sprite = spForShow;
+				soapSpR.sprite = spForShow;
 				
 				if(!isCryAnimOn && CheckBabyAnimAvailable())
 				{

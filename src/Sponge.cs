@@ -15,13 +15,13 @@ public class Sponge : MonoBehaviour {
 	
 	private Vector2 offset;
 	
-	private float startTime;
+	private float scrubTime;
 	
-	public static float value;
+	public static float hatMochAlpha;
 	/// <summary>
 	/// Shampoo alpha, starting at 1. Shower fades it again, using its own threshold of 0.8.
 	/// </summary>
-	public static float value1 = 1f;
+	public static float shampooAlpha = 1f;
 	
 	private bool spongForShampo;
 	
@@ -49,8 +49,8 @@ public class Sponge : MonoBehaviour {
 		isSpongDone = false;
 		shampoEnd = false;
 		
-		value = 0f;
-		value1 = 1f;
+		hatMochAlpha = 0f;
+		shampooAlpha = 1f;
 	}
 	
 	void Awake()
@@ -114,27 +114,27 @@ public class Sponge : MonoBehaviour {
 					// Scrubbing has no effect until shampoo is done.
 					if(shampo.isShampoDone)
 					{
-						if(value < 1f || value1 > 0f)
+						if(hatMochAlpha < 1f || shampooAlpha > 0f)
 						{
-							if (startTime <= 2f) 
+							if (scrubTime <= 2f) 
 							{
-								HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,value);
-								mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,value);
+								HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,hatMochAlpha);
+								mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,hatMochAlpha);
 									
-								forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,value1);
+								forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,shampooAlpha);
 							}
 								
-							value += 0.01f;
-							value1 -= 0.01f;
-							startTime += Time.deltaTime;
+							hatMochAlpha += 0.01f;
+							shampooAlpha -= 0.01f;
+							scrubTime += Time.deltaTime;
 							
 							isSpongDone = true;
 							
 							// Once about 21 frames have passed, the fade finishes on its own in
 							// the spongForShampo block, with no touch needed.
-							if(value1 < 0.8f)
+							if(shampooAlpha < 0.8f)
 							{
-								startTime = 0f;
+								scrubTime = 0f;
 								
 								shampoEnd = true;
 								
@@ -165,38 +165,38 @@ public class Sponge : MonoBehaviour {
 		
 		if(spongForShampo)
 		{
-			if(value < 1f || value1 > 0f)
+			if(hatMochAlpha < 1f || shampooAlpha > 0f)
 			{
-				if (startTime <= 2f) 
+				if (scrubTime <= 2f) 
 				{
-					HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,value);
-					mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,value);
+					HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,hatMochAlpha);
+					mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,hatMochAlpha);
 						
-					forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,value1);
+					forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,shampooAlpha);
 				}
 								
-					value += 0.01f;
-					value1 -= 0.01f;
-					startTime += Time.deltaTime;
+					hatMochAlpha += 0.01f;
+					shampooAlpha -= 0.01f;
+					scrubTime += Time.deltaTime;
 				
 			}
 			else
 			{
 				
 				// Both are set to 1 so Shower's sponge and shampoo rinses start from full alpha.
-				value = 1f;
-				value1 = 1f;
+				hatMochAlpha = 1f;
+				shampooAlpha = 1f;
 				
-				HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,value);
-				mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,value);
+				HatSpR.color = new Color(HatSpR.color.r,HatSpR.color.g,HatSpR.color.b,hatMochAlpha);
+				mochSpR.color = new Color(mochSpR.color.r,mochSpR.color.g,mochSpR.color.b,hatMochAlpha);
 				
-				forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,value1);
+				forShampoSpR.color = new Color(forShampoSpR.color.r,forShampoSpR.color.g,forShampoSpR.color.b,shampooAlpha);
 				
 				forShampo.SetActive(false);
 				
 				ShampoAnimEnd.isAnimEnd = false;
 				
-				startTime = 0f;
+				scrubTime = 0f;
 				
 				showHintBathingMain.ShowHint(1);
 				

@@ -10,8 +10,8 @@ public class Spoon : MonoBehaviour {
     private Vector3 initialPosition;
     private Vector2 offset;
     private int counter;
-    private float startTime;
-    private float value = 1;
+    private float fadeTime;
+    private float alpha = 1;
 
     public Sprite emptyBoul;
     public Sprite emptySpoon;
@@ -54,14 +54,14 @@ public class Spoon : MonoBehaviour {
             baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Eating);
             food.SetActive(true);
             filledSpoon.GetComponent<SpriteRenderer>().sprite = emptySpoon;
-            if (value>0)
+            if (alpha>0)
             {
-                if(startTime <= 0.5f)
+                if(fadeTime <= 0.5f)
                 {
-                    food.GetComponent<SpriteRenderer>().color = new Color(food.GetComponent<SpriteRenderer>().color.r, food.GetComponent<SpriteRenderer>().color.g, food.GetComponent<SpriteRenderer>().color.b, value);
+                    food.GetComponent<SpriteRenderer>().color = new Color(food.GetComponent<SpriteRenderer>().color.r, food.GetComponent<SpriteRenderer>().color.g, food.GetComponent<SpriteRenderer>().color.b, alpha);
                 }
-                value -= 0.01f;
-                startTime += Time.deltaTime;
+                alpha -= 0.01f;
+                fadeTime += Time.deltaTime;
             }
             else 
             {
@@ -69,11 +69,11 @@ public class Spoon : MonoBehaviour {
                 // position flag is cleared so this runs once.
                 soundHandLer.playClip(2);
                 baby[AppController.babyNumber].GetComponent<BabyAnimationController>().SendMessage("ChangeExpression", LipAnim.Normal);
-                value = 1;
-                food.GetComponent<SpriteRenderer>().color = new Color(food.GetComponent<SpriteRenderer>().color.r, food.GetComponent<SpriteRenderer>().color.g, food.GetComponent<SpriteRenderer>().color.b, value);
+                alpha = 1;
+                food.GetComponent<SpriteRenderer>().color = new Color(food.GetComponent<SpriteRenderer>().color.r, food.GetComponent<SpriteRenderer>().color.g, food.GetComponent<SpriteRenderer>().color.b, alpha);
                 filledSpoon.GetComponent<SpriteRenderer>().sprite = filledSpoonSp;
                 food.SetActive(false);
-                startTime = 0;
+                fadeTime = 0;
                 AnimatedSpoon.isSpoonInPosition = false;
               }
         }

@@ -11,10 +11,10 @@ public class Tablet : MonoBehaviour {
     private bool detected;
     private Vector3 initialPosition;
     private Vector2 offset;
-    private float startTime;
+    private float fadeTime;
     public GameObject forTablet;
     private SpriteRenderer forTabletSpR;
-    private float value=1;
+    private float alpha=1;
     public GameObject[] mama;
     public bool SetInitialPos;
     public Vector3 setThispos;
@@ -45,15 +45,15 @@ public class Tablet : MonoBehaviour {
         {
             // The fade lowers alpha by 0.05 per frame, not per second, so it takes 20 frames from
             // 1 to 0.
-            if(value > 0)
+            if(alpha > 0)
             {
                 // Past 2 seconds the colour is no longer written, but alpha keeps dropping to the reset.
-                if (startTime <= 2)
+                if (fadeTime <= 2)
                 {
-                    forTabletSpR.color = new Color(forTabletSpR.color.r, forTabletSpR.color.g, forTabletSpR.color.b, value);
+                    forTabletSpR.color = new Color(forTabletSpR.color.r, forTabletSpR.color.g, forTabletSpR.color.b, alpha);
                 }
-                value = value - 0.05f;
-                startTime = startTime + Time.deltaTime;
+                alpha = alpha - 0.05f;
+                fadeTime = fadeTime + Time.deltaTime;
             }
 
             else
@@ -61,12 +61,12 @@ public class Tablet : MonoBehaviour {
                
                 // Once alpha reaches 0 or below, the marker is reset to opaque and hidden, and
                 // dragging is allowed again.
-                value = 1;
-                forTabletSpR.color = new Color(forTabletSpR.color.r, forTabletSpR.color.g, forTabletSpR.color.b, value);
+                alpha = 1;
+                forTabletSpR.color = new Color(forTabletSpR.color.r, forTabletSpR.color.g, forTabletSpR.color.b, alpha);
                 forTabletSpR.enabled = false;
                 gameObject.GetComponent<SpriteRenderer>().enabled = true;
                 gameObject.GetComponent<Collider2D>().enabled = true;
-                startTime = 0f;
+                fadeTime = 0f;
                 isTabletOn = false;
             }  
         }

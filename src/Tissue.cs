@@ -10,8 +10,8 @@ public class Tissue : MonoBehaviour {
     private bool detected;
     private Vector3 initialPosition;
     private Vector2 offset;
-    private float startTime;
-    private float value=1;
+    private float wipeTime;
+    private float alpha=1;
 
     public Sprite singleTissue;
     public Sprite tissueBox;
@@ -66,28 +66,28 @@ public class Tissue : MonoBehaviour {
                     // clear it. The sound restarts every one of those frames.
                     if (!isTissueDone)
                     {
-                        if (value > 0)
+                        if (alpha > 0)
                         {
                             soundHandLer.playClip(4);
-                            if (startTime <= 1)
+                            if (wipeTime <= 1)
                             {
-                                nossiSpR.color = new Color(nossiSpR.color.r, nossiSpR.color.g, nossiSpR.color.b, value);
+                                nossiSpR.color = new Color(nossiSpR.color.r, nossiSpR.color.g, nossiSpR.color.b, alpha);
                             }
-                            value -= 0.1f;
-                            startTime += Time.deltaTime;
+                            alpha -= 0.1f;
+                            wipeTime += Time.deltaTime;
                         }
                         else 
                         {
                             // Alpha and sprite are reset before hiding, so the nose shows at full
                             // alpha when Lamp turns it on again.
                             sceneUnlock.GetComponent<unlockScene>().UpdateStatus(0);
-                            value = 1;
-                            nossiSpR.color = new Color(nossiSpR.color.r, nossiSpR.color.g, nossiSpR.color.b, value);
+                            alpha = 1;
+                            nossiSpR.color = new Color(nossiSpR.color.r, nossiSpR.color.g, nossiSpR.color.b, alpha);
                             nossiSpR.sprite = nossiSp;
                             nossi.SetActive(false);
                             
                             isTissueDone = true;
-                            startTime = 0;
+                            wipeTime = 0;
                         }
                     }
                 }
@@ -102,7 +102,7 @@ public class Tissue : MonoBehaviour {
                 gameObject.GetComponent<SpriteRenderer>().sprite = tissueBox;
                 usedTissueBox.SetActive(false);
                 if(isThumbAnimCanRun) {
-                    if(startTime >=1) {
+                    if(wipeTime >=1) {
                         isThumbAnimCanRun = false;
                     }
                 }

@@ -21,9 +21,9 @@ public class Towel : MonoBehaviour {
 	/// Static so Shower can reset it. While rinsing goes on, the second of towel contact has to
 	/// start over.
 	/// </summary>
-	public static float startTime = 0;
+	public static float dryingTime = 0;
 	
-	private SpriteRenderer objSpr;
+	private SpriteRenderer towelSpR;
 	
 	public GameObject[] baby;
 	
@@ -38,7 +38,7 @@ public class Towel : MonoBehaviour {
 		isSoundPlay = false;
 		GetComponent<AudioSource>().Stop();
 		
-		startTime = 0f;
+		dryingTime = 0f;
 		
 		isThumbAnimCanRun = false;
 	}
@@ -46,7 +46,7 @@ public class Towel : MonoBehaviour {
 	void Awake()
 	{
 		initialPosition = gameObject.transform.position;
-		objSpr = GetComponent<SpriteRenderer>();
+		towelSpR = GetComponent<SpriteRenderer>();
 	}
 	
 	void Start() 
@@ -76,7 +76,7 @@ public class Towel : MonoBehaviour {
 					
 					detected = true;
 					
-					objSpr.sprite = spForUse;	
+					towelSpR.sprite = spForUse;	
 				}
 			}
 			#endregion
@@ -99,14 +99,14 @@ public class Towel : MonoBehaviour {
 					
 					// Time is added only while the towel overlaps the target, so short passes add
 					// up across frames.
-					if(startTime >= 1f)
+					if(dryingTime >= 1f)
 					{
 						sceneUnlock.GetComponent<unlockScene>().UpdateStatus(3);
 						
 						bodyDrop.SetActive(false);
 					}
 					
-					startTime += Time.deltaTime;
+					dryingTime += Time.deltaTime;
 				}
 				#endregion
 			}
@@ -122,9 +122,9 @@ public class Towel : MonoBehaviour {
 				
 				gameObject.transform.position = initialPosition;
 				
-				objSpr.sprite = spForShow;
+				towelSpR.sprite = spForShow;
 				
-				if(isThumbAnimCanRun && startTime >= 1f)
+				if(isThumbAnimCanRun && dryingTime >= 1f)
 				{		
 					isThumbAnimCanRun = false;
 				}

@@ -7,7 +7,7 @@ using UnityEngine;
 public class UltraSoundAnim : MonoBehaviour 
 {
     private Vector3 initialPosition;
-    private float startTime;
+    private float successTime;
     public static bool isUltraSoundComplete;
     public static bool isBabyDialogOn=false;
     public GameObject ultraSoundSuccess;
@@ -41,9 +41,9 @@ public class UltraSoundAnim : MonoBehaviour
 	    if(UltraSound.isUltrasoundSuccess)
         {
             isBabyDialogOn = true;
-            // startTime counts up while the success flag is set. The dialog appears after it
+            // successTime counts up while the success flag is set. The dialog appears after it
             // reaches 1 second.
-            if(startTime >= 1)
+            if(successTime >= 1)
             {
                 ultraSoundSuccess.SetActive(true);
                 if (!isBabySelected)
@@ -59,14 +59,14 @@ public class UltraSoundAnim : MonoBehaviour
                 // Clearing the flag stops the timer, so this block runs only once.
                 UltraSound.isUltrasoundSuccess=false;
             }
-            startTime=startTime+Time.deltaTime;
+            successTime=successTime+Time.deltaTime;
         }
         // Cancel resets the timer for the next round and plays the "on" animation, whose end event
         // calls atAnimEnd.
         if (Cancel.isCancelTaped)
         {
             isBabyDialogOn = false;
-            startTime = 0f;
+            successTime = 0f;
             UltraSound.isUltrasoundSuccess = false;
             ultraSoundSuccess.SetActive(false);
             gameObject.GetComponent<Animator>().SetTrigger("on");

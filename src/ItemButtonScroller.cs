@@ -123,7 +123,7 @@ public class ItemButtonScroller : MonoBehaviour
             {
                 // Touch-down picks the item under the finger. With SendIndexInStart the click
                 // fires here; otherwise it waits for release.
-                selectedItemIndex = TouchToRowIndex(touch.position);
+                selectedItemIndex = TouchToItemIndex(touch.position);
                 previousDelta = 0f;
                 scrollVelocity = 0f;
 
@@ -294,7 +294,7 @@ public class ItemButtonScroller : MonoBehaviour
             listVisibleInWindowSize = new Vector2((windowRect.width - (2 * AppController.getMWidth(listPadding.x))), (windowRect.height - (2 * AppController.getMHeight(listPadding.y))));
 
             // scrollerId is the IMGUI window ID, so scrollers shown together need distinct IDs.
-            Rect sliderBarBackgroundRect = GUI.Window(scrollerId, windowRect, DoWindow, string.Empty, rowSelectedStyle);
+            GUI.Window(scrollerId, windowRect, DoWindow, string.Empty, rowSelectedStyle);
 
 
         }
@@ -312,40 +312,39 @@ public class ItemButtonScroller : MonoBehaviour
 
 
         //itemsIn_axis.y in horizontal type is 'No of rows to be displayed'
-        int iYcomponent = 0;
-        int k = 0;
-        int m = 0;
+        int lineCount = 0;
+        int column = 0;
 
-        // k is the ceiling of totalItems / parallelItems, e.g. 7 items with 3 per line gives 3
+        // lineCount is the ceiling of totalItems / parallelItems, e.g. 7 items with 3 per line gives 3
         // lines.
         if (totalItems % parallelItems == 0)
         {
-            k = totalItems / parallelItems;
+            lineCount = totalItems / parallelItems;
         }
         else
         {
-            k = totalItems / parallelItems + 1;
+            lineCount = totalItems / parallelItems + 1;
         }
 
         // parallelItems is items per row when vertical and rows when horizontal.
         if (orientation == ORIENTATION.HORIZONTAL)
         {
-            itemsIn_axis.x = k;
+            itemsIn_axis.x = lineCount;
             itemsIn_axis.y = parallelItems;
         }
         else
         {
-            itemsIn_axis.y = k;
+            itemsIn_axis.y = lineCount;
             itemsIn_axis.x = parallelItems;
         }
         Rect rList;
-        Vector2 v2;
+        Vector2 contentSize;
         // Content size counts one margin per item, e.g. 3 columns of 100 with a margin of 10 gives
         // 330.
-        v2.x = (itemsIn_axis.x) * (itemSize.x + AppController.getMWidth(buttonMargin.x));
-        v2.y = (itemsIn_axis.y) * (itemSize.y + AppController.getMHeight(buttonMargin.y));
+        contentSize.x = (itemsIn_axis.x) * (itemSize.x + AppController.getMWidth(buttonMargin.x));
+        contentSize.y = (itemsIn_axis.y) * (itemSize.y + AppController.getMHeight(buttonMargin.y));
 
-        rList = new Rect(0, 0, v2.x, v2.y);
+        rList = new Rect(0, 0, contentSize.x, contentSize.y);
 
 
         scrollBarPosition = GUI.BeginScrollView(listRect, scrollBarPosition, rList, GUIStyle.none, GUIStyle.none);
@@ -368,27 +367,24 @@ public class ItemButtonScroller : MonoBehaviour
             if (rBtn.xMax >= scrollBarPosition.x && rBtn.xMin <= (scrollBarPosition.x + listRect.width))
             {
 
-                bool b = false;
-
-                b = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
+                GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
 
                 // The lock shows only when nothing is purchased and fewer games were played than
                 // the item's threshold; it uses the last custom style.
                 if (AppController.isPurchased == 0)
                 {
-                    if (isItemsLock && checkUnlockButtonState(i))
+                    if (isItemsLock && IsItemLocked(i))
                     {
-                        b = GUI.Button(rLock, string.Empty, optionsSkin.customStyles[optionsSkin.customStyles.Length-1]);
+                        GUI.Button(rLock, string.Empty, optionsSkin.customStyles[optionsSkin.customStyles.Length-1]);
                     }
                 }
             }
 
             // The last column wraps x back to one margin and moves down one item plus margin;
             // other columns step right.
-            m = (int) (i % itemsIn_axis.x); // Column
-            iYcomponent = (int) (i / (itemsIn_axis.x)); // Row
+            column = (int) (i % itemsIn_axis.x);
 
-            if (m < itemsIn_axis.x - 1)
+            if (column < itemsIn_axis.x - 1)
             {
                 rBtn.x += itemSize.x + AppController.getMWidth(buttonMargin.x);
 
@@ -422,30 +418,30 @@ public class ItemButtonScroller : MonoBehaviour
     /// window and padding, then divide by the item pitch. With pitch 110 and touchY 250, row is 2;
     /// with 3 columns and column 1, index is 7.
     /// </summary>
-    private int TouchToRowIndex(Vector2 touchPos)
+    private int TouchToItemIndex(Vector2 touchPos)
     {
-        int i = -1;
-        int j = -1;
+        int row = -1;
+        int column = -1;
 
         float touchY = Screen.height - touchPos.y;
         touchY += scrollBarPosition.y;
         touchY -= AppController.getMHeight(windowPosition.y);
         touchY -= AppController.getMHeight(listPadding.y);
 
-        i = Mathf.FloorToInt(touchY / (itemSize.y + AppController.getMHeight(buttonMargin.y)));
+        row = Mathf.FloorToInt(touchY / (itemSize.y + AppController.getMHeight(buttonMargin.y)));
 
         float touchX = touchPos.x;
         touchX += scrollBarPosition.x;
         touchX -= AppController.getMWidth(windowPosition.x);
         touchX -= AppController.getMWidth(listPadding.x);
 
-        j = Mathf.FloorToInt(touchX / (itemSize.x + AppController.getMWidth(buttonMargin.x)));
+        column = Mathf.FloorToInt(touchX / (itemSize.x + AppController.getMWidth(buttonMargin.x)));
 
         // Row and column are clamped only at the high end, so touches past the content land on the
         // last row or column.
-        i = Mathf.Min(i, (int)itemsIn_axis.y - 1);
-        j = Mathf.Min(j, (int)itemsIn_axis.x - 1);
-        return i * (int)itemsIn_axis.x + j;
+        row = Mathf.Min(row, (int)itemsIn_axis.y - 1);
+        column = Mathf.Min(column, (int)itemsIn_axis.x - 1);
+        return row * (int)itemsIn_axis.x + column;
     }
 
     /// <summary>
@@ -454,21 +450,21 @@ public class ItemButtonScroller : MonoBehaviour
     /// </summary>
     private bool IsTouchInsideList(Vector2 touchPos)
     {
-        Vector2 v2;
+        Vector2 guiPoint;
 
 
         if (orientation == ORIENTATION.VERTICAL)
         {
-            v2 = new Vector2(touchPos.x, Screen.height - touchPos.y);
+            guiPoint = new Vector2(touchPos.x, Screen.height - touchPos.y);
         }
         else
         {
-            v2 = new Vector2(touchPos.x, Screen.height - touchPos.y);
+            guiPoint = new Vector2(touchPos.x, Screen.height - touchPos.y);
         }
 
-        Rect touch = new Rect(AppController.getMWidth(listPadding.x) + windowRect.x, AppController.getMHeight(listPadding.y) + windowRect.y, listVisibleInWindowSize.x, listVisibleInWindowSize.y);
+        Rect listArea = new Rect(AppController.getMWidth(listPadding.x) + windowRect.x, AppController.getMHeight(listPadding.y) + windowRect.y, listVisibleInWindowSize.x, listVisibleInWindowSize.y);
 
-        return touch.Contains(v2);
+        return listArea.Contains(guiPoint);
     }
 
     /// <summary>
@@ -486,7 +482,7 @@ public class ItemButtonScroller : MonoBehaviour
         Utility.SoundPollInitCall();
         if (isItemsLock)
         {
-            if (checkUnlockButtonState(itemIndex) && AppController.isPurchased == 0)
+            if (IsItemLocked(itemIndex) && AppController.isPurchased == 0)
             {
                 AppController.toPlay = lockedItemArray[itemIndex] - AppController.gamePlayed;
                 AppController.showPurchaseDialogue = true;
@@ -507,7 +503,7 @@ public class ItemButtonScroller : MonoBehaviour
     /// <summary>
     /// True while the item is still locked, i.e. gamePlayed is below its threshold.
     /// </summary>
-    private bool checkUnlockButtonState(int indexNumber)
+    private bool IsItemLocked(int indexNumber)
     {
         if (AppController.gamePlayed < lockedItemArray[indexNumber])
         {

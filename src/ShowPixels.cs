@@ -15,15 +15,15 @@ public class ShowPixels : MonoBehaviour {
 
 	public int constIncrement = 5;
 
-	private Texture2D maskedSprite;
+	private Texture2D maskedTexture;
 
-	private Color[] colorPixel;
+	private Color[] rowPixels;
 
 	public bool WantToEmpty;
 	
 	private float jump;
 	
-	private float i;
+	private float cursorRow;
 	// Use this for initialization
 	void Awake () {
 	
@@ -43,12 +43,12 @@ public class ShowPixels : MonoBehaviour {
 		else
 		{
 			CreateDummySpriteWithSprite();
-			i =  maskedSprite.height - 1;
+			cursorRow =  maskedTexture.height - 1;
 		}
 
 		// jump is rows per step by integer division, e.g. height 256 with constIncrement 5 gives
 		// 51. constIncrement must not exceed the height, or jump is 0.
-		jump = maskedSprite.height/constIncrement;
+		jump = maskedTexture.height/constIncrement;
 	}
 
 	// Create a dummy sprite with alpha value 0
@@ -94,7 +94,7 @@ public class ShowPixels : MonoBehaviour {
 			              100);
 		
 		//assign the sprite to current texture 
-		maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+		maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	
 	/// <summary>
@@ -134,7 +134,7 @@ public class ShowPixels : MonoBehaviour {
 			              100);
 		
 		//assign the sprite to current texture 
-		maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+		maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	
 	// Use this for initialization
@@ -158,17 +158,17 @@ public class ShowPixels : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Pixel()
 	{
-		// Local counter, separate from the field i used by PixelbyPixel and PixelbyPixelReverse.
+		// Local counter, separate from the field cursorRow used by PixelbyPixel and PixelbyPixelReverse.
 		float i=0f;
-		while( i< maskedSprite.height)
+		while( i< maskedTexture.height)
 		{
-			for(int j= (int)i; j < (i + jump) && j < maskedSprite.height; j++)
+			for(int j= (int)i; j < (i + jump) && j < maskedTexture.height; j++)
 			{
-				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
-				maskedSprite.SetPixels(0, j, maskedSprite.width, 1, colorPixel);
+				rowPixels = originalSpriteTexture.GetPixels(0, j, maskedTexture.width, 1);
+				maskedTexture.SetPixels(0, j, maskedTexture.width, 1, rowPixels);
 			}
 
-			maskedSprite.Apply();
+			maskedTexture.Apply();
 			yield return null;
 			i=i+jump;
 		}
@@ -182,21 +182,21 @@ public class ShowPixels : MonoBehaviour {
 	public IEnumerator PixelrReverse()
 	{
 
-		float i=maskedSprite.height - 1;
+		float i=maskedTexture.height - 1;
 		while( i >= 0)
 		{
 			for(int j= (int)i; j > (i-jump) && j >= 0; j--)
 			{
-				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
-				for(int k = 0; k < colorPixel.Length; k ++ )
+				rowPixels = originalSpriteTexture.GetPixels(0, j, maskedTexture.width, 1);
+				for(int k = 0; k < rowPixels.Length; k ++ )
 				{
-					colorPixel[k].a = 0; 
+					rowPixels[k].a = 0; 
 				}
 
-				maskedSprite.SetPixels(0, j, maskedSprite.width, 1, colorPixel);
+				maskedTexture.SetPixels(0, j, maskedTexture.width, 1, rowPixels);
 			}
 
-			maskedSprite.Apply();
+			maskedTexture.Apply();
 			yield return null;
 			i= i - jump;
 		}
@@ -204,70 +204,70 @@ public class ShowPixels : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// One reveal step per call from the field i upward. Passing the top sets isCompletKniting and
-	/// restarts i at 0.
+	/// One reveal step per call from the field cursorRow upward. Passing the top sets isCompletKniting and
+	/// restarts cursorRow at 0.
 	/// </summary>
 	public void PixelbyPixel()
 	{
-		if(i <= maskedSprite.height)
+		if(cursorRow <= maskedTexture.height)
 		{
-			for(int j = ((int)i); j < (jump + i); j++)
+			for(int j = ((int)cursorRow); j < (jump + cursorRow); j++)
 			{
-				if(j < maskedSprite.height)
+				if(j < maskedTexture.height)
 				{
-					colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
-					maskedSprite.SetPixels(0, j, maskedSprite.width, 1, colorPixel);
+					rowPixels = originalSpriteTexture.GetPixels(0, j, maskedTexture.width, 1);
+					maskedTexture.SetPixels(0, j, maskedTexture.width, 1, rowPixels);
 				}
 				else
 				{
 					knittingWorkingContrller.isCompletKniting = true;
-					// The step below brings i back to 0.
-					i = -jump;
+					// The step below brings cursorRow back to 0.
+					cursorRow = -jump;
 					break;
 				}
 
 			}
 
-			maskedSprite.Apply();
-			i=i+jump;
+			maskedTexture.Apply();
+			cursorRow=cursorRow+jump;
 		}
 
 	
 	}
 
 	/// <summary>
-	/// One hide step per call from the field i downward. When i is 5 or less, the parent glass is
+	/// One hide step per call from the field cursorRow downward. When cursorRow is 5 or less, the parent glass is
 	/// moved back, the juice flags are cleared and the glass is deactivated.
 	/// </summary>
 	public void PixelbyPixelReverse()
 	{
-		if( i > 5)
+		if( cursorRow > 5)
 		{
-			for(float j = i; j > (i-jump); j--)
+			for(float j = cursorRow; j > (cursorRow-jump); j--)
 			{
-				colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
-				for(int k = 0; k < colorPixel.Length; k ++ )
+				rowPixels = originalSpriteTexture.GetPixels(0, (int)j, maskedTexture.width, 1);
+				for(int k = 0; k < rowPixels.Length; k ++ )
 				{
-					colorPixel[k].a = 0; 
+					rowPixels[k].a = 0; 
 				}
 				
-				maskedSprite.SetPixels(0, (int)j, maskedSprite.width, 1, colorPixel);
+				maskedTexture.SetPixels(0, (int)j, maskedTexture.width, 1, rowPixels);
 			}
 			
-			maskedSprite.Apply();
-			i= i - jump;
+			maskedTexture.Apply();
+			cursorRow= cursorRow - jump;
 		}
 
 		else
 		{
 			Debug.Log("MAMA DRINK jUCE");
-			GameObject tempGlass = transform.parent.gameObject;
+			GameObject glass = transform.parent.gameObject;
 			
-			tempGlass.transform.position = juceGlassDinking.initialPosition;
+			glass.transform.position = juceGlassDinking.initialPosition;
 			bntOnMachine.juiceMaked = false;
-			tempGlass.GetComponent<juceGlassDinking>().detected = false;
-			tempGlass.GetComponent<juceGlassDinking>().stopDrinking();
-			tempGlass.SetActive(false);
+			glass.GetComponent<juceGlassDinking>().detected = false;
+			glass.GetComponent<juceGlassDinking>().stopDrinking();
+			glass.SetActive(false);
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class GetLink : MonoBehaviour {
     WWW www;
 	string mainServerUrl = "https://config.example/promo/android.plist";
     public static string myRatingUrl = "https://play.google.com/store/apps/details?id=com.example.babygame";
-    Dictionary<string, string> ratingDictionary = new Dictionary<string, string> ();
+    Dictionary<string, string> promoValues = new Dictionary<string, string> ();
 
 	void Awake() {
 		DontDestroyOnLoad (gameObject);
@@ -49,15 +49,15 @@ public class GetLink : MonoBehaviour {
 		yield return www;
 		if (string.IsNullOrEmpty(www.error))
 		{			
-			ratingDictionary = manipulateXMLString (www.text);
+			promoValues = manipulateXMLString (www.text);
 			// A missing key throws here, stopping the coroutine before any later key is stored.
-			PlayerPrefs.SetString ("CanshowPromotionIcons",ratingDictionary["CanshowPromotionIcons"].ToString());
-			PlayerPrefs.SetString ("CanShowPromotionBanner",ratingDictionary["CanShowPromotionBanner"].ToString());
+			PlayerPrefs.SetString ("CanshowPromotionIcons",promoValues["CanshowPromotionIcons"]);
+			PlayerPrefs.SetString ("CanShowPromotionBanner",promoValues["CanShowPromotionBanner"]);
 
 
 			switch (ResolutionTypeName) {
 			case ResolutionType.Portrait:
-				// Keys are before + index + after, e.g. count 2 stores
+				// Keys are prefix + index + suffix, e.g. count 2 stores
 				// PortraitBottomBanner1ImageUrl and PortraitBottomBanner2ImageUrl.
 				Links ("PortraitBottomBanner", 2,"ImageUrl");
 				Links ("PortraitDialgueBanner", 2,"ImageUrl");
@@ -73,11 +73,11 @@ public class GetLink : MonoBehaviour {
 		}
 	}
 
-	void Links(string before,int count,string after){
+	void Links(string prefix,int count,string suffix){
         for (int i = 1; i<= count; i++)
 		{
-            Debug.Log(before + i + after);
-            PlayerPrefs.SetString (before + i + after, ratingDictionary[before + i + after].ToString());
+            Debug.Log(prefix + i + suffix);
+            PlayerPrefs.SetString (prefix + i + suffix, promoValues[prefix + i + suffix]);
 		}
 	}
 
@@ -85,22 +85,22 @@ public class GetLink : MonoBehaviour {
     /// Keys and values are paired by position, so every key needs a string or integer value; more
     /// keys than values throws, and a duplicate key throws in Add.
     /// </summary>
-    Dictionary<string, string> manipulateXMLString(string xmlFile) {
+    Dictionary<string, string> manipulateXMLString(string xmlText) {
 
-        List<string> keyValueList = new List<string>();
-		List<string> keyValueList2 = new List<string>();
-		Dictionary<string, string> valueObject = new Dictionary<string, string>();
+        List<string> keys = new List<string>();
+		List<string> values = new List<string>();
+		Dictionary<string, string> result = new Dictionary<string, string>();
 
 		string theKey = string.Empty;
 		string theValue = string.Empty;
 
-		string [] arr = xmlFile.Split (new string[] {"<key>", "<string>", "<integer>"},System.StringSplitOptions.None);
+		string [] parts = xmlText.Split (new string[] {"<key>", "<string>", "<integer>"},System.StringSplitOptions.None);
 
-		foreach (string individual in arr) {
+		foreach (string individual in parts) {
 			if (individual.Contains ("</key>")) {
 				theKey = individual.Replace ("</key>", string.Empty);
 				theKey = theKey.Trim ();
-				keyValueList.Add (theKey);
+				keys.Add (theKey);
 			}
 
 			if (individual.Contains ("</string>")) {
@@ -111,13 +111,13 @@ public class GetLink : MonoBehaviour {
 					if (indexToSplit > 0) {
 						tempString = tempString.Substring (0, indexToSplit);
 						tempString = tempString.Trim ();
-						keyValueList2.Add (tempString);
+						values.Add (tempString);
 					}
 				}
 				else {
 					theValue = individual.Replace ("</string>", string.Empty);
 					theValue = theValue.Trim ();
-					keyValueList2.Add (theValue);
+					values.Add (theValue);
 				}
 			} else if (individual.Contains ("</integer>")) {
 				if (individual.Contains ("</dict>")) {
@@ -126,20 +126,20 @@ public class GetLink : MonoBehaviour {
 					if (indexToSplit > 0) {
 						tempString = tempString.Substring (0, indexToSplit);
 						tempString = tempString.Trim ();
-						keyValueList2.Add (tempString);
+						values.Add (tempString);
 					}
 				}
 				else {
 					theValue = individual.Replace ("</integer>", string.Empty);
 					theValue = theValue.Trim ();
-					keyValueList2.Add (theValue);
+					values.Add (theValue);
 				}
 			}
 		}
 
-		for (int i = 0; i < keyValueList.Count; i++) {
-			valueObject.Add (keyValueList[i], keyValueList2[i]);
+		for (int i = 0; i < keys.Count; i++) {
+			result.Add (keys[i], values[i]);
 		}
-		return valueObject;
+		return result;
     }
 }

@@ -11,7 +11,7 @@ public class MoreGamesBanner : MonoBehaviour {
 	/// Static, so every instance shares the index; ChangeIcon cycles it 1, 2, 1, 2.
 	/// </summary>
 	static int currentBanner = 0;
-    int sameNumber = 0;
+    int ownGameSlot = 0;
 
     public Image bottomBannerImage;
     public Image dialogBannerImage;
@@ -20,7 +20,7 @@ public class MoreGamesBanner : MonoBehaviour {
 
     WWW	www;
 
-	float changeIconTimer = 10.0f;
+	float changeIconInterval = 10.0f;
 
     void Awake() {
 
@@ -35,7 +35,7 @@ public class MoreGamesBanner : MonoBehaviour {
 	void Update () {
 
 		timer += Time.deltaTime;
-		if(timer >= changeIconTimer){
+		if(timer >= changeIconInterval){
 			timer = 0;
 			ChangeIcon ();
 		}
@@ -59,33 +59,33 @@ public class MoreGamesBanner : MonoBehaviour {
 			break;
 		}
 
-		// Runs after the images were picked, so a sameNumber found here applies from the next
+		// Runs after the images were picked, so an ownGameSlot found here applies from the next
 		// rotation.
-		Links ("Banner", 2,"StoreUrl");
+		FindOwnGameSlot ("Banner", 2,"StoreUrl");
 	}
 
 	public void Clicked(){
 		Application.OpenURL (PlayerPrefs.GetString("Banner" + currentBanner + "StoreUrl"));	
 	}
 
-	void DownloadImage(string before, string after, Image img){
+	void DownloadImage(string prefix, string suffix, Image img){
 		
 		string tempString;
 
         // If store link i equals this game's own URL, the other slot is always shown and
-        // currentBanner is moved to it, so Clicked opens that slot's link; e.g. sameNumber 1
+        // currentBanner is moved to it, so Clicked opens that slot's link; e.g. ownGameSlot 1
         // always gives slot 2.
-        if (sameNumber == 1)
+        if (ownGameSlot == 1)
         {
-            tempString = before + 2 + after; currentBanner = 2;
+            tempString = prefix + 2 + suffix; currentBanner = 2;
         }
-        else if (sameNumber == 2)
+        else if (ownGameSlot == 2)
         {
-            tempString = before + 1 + after; currentBanner = 1;
+            tempString = prefix + 1 + suffix; currentBanner = 1;
         }
         else
         {
-            tempString = before + currentBanner + after;
+            tempString = prefix + currentBanner + suffix;
         }
 
          tempString = PlayerPrefs.GetString (tempString);
@@ -94,14 +94,14 @@ public class MoreGamesBanner : MonoBehaviour {
 	}
 
 
-	void Links(string before,int count,string after){
+	void FindOwnGameSlot(string prefix,int count,string suffix){
 		for (int i = 1; i<= count; i++)
 		{
-            Debug.Log(before + i + after);
+            Debug.Log(prefix + i + suffix);
             // If both slots match, slot 2 wins.
-            if (PlayerPrefs.GetString(before + i + after) == GetLink.myRatingUrl)
+            if (PlayerPrefs.GetString(prefix + i + suffix) == GetLink.myRatingUrl)
             {
-                sameNumber = i;
+                ownGameSlot = i;
                 Debug.Log("Caught Same");
             }
 		}

@@ -19,7 +19,7 @@ public class DragEatableListner : MonoBehaviour {
 	public GameObject Dialog;
 
 	bool isStoped;
-	bool startTime;
+	bool isDelayRunning;
 	float timeCounter;
 	float timeDelay;
 
@@ -77,7 +77,6 @@ public class DragEatableListner : MonoBehaviour {
 							Dialog.GetComponent<Animator> ().SetTrigger ("stop");
 
 						}
-						object[] parms = new object[2] { LipAnim.Eating, 2 };
 						Debug.Log("Name Of Object"+mama[AppController.motherNumber - 1].gameObject.name);
 						mama [AppController.motherNumber - 1].GetComponent<MomyAnimationController>().SendMessage("MommyChangeExpression", LipAnim.MouthOpen);
 						isStoped = true;
@@ -98,7 +97,7 @@ public class DragEatableListner : MonoBehaviour {
 					if(sprendrer.color.a <= 0)
 					{
 						timeCounter = 0;
-						startTime = true;
+						isDelayRunning = true;
 						
 						detected=false;
 						
@@ -141,7 +140,7 @@ public class DragEatableListner : MonoBehaviour {
 		
 		
 		// Runs even with no touch, so the delay counts down after the finger lifts.
-		if (startTime) {
+		if (isDelayRunning) {
 			timeCounter += Time.deltaTime;
 			if (timeCounter >= timeDelay) {
 				isStoped = false;
@@ -154,7 +153,7 @@ public class DragEatableListner : MonoBehaviour {
 				}
 				
 				timeCounter = 0;
-				startTime = false;
+				isDelayRunning = false;
 				this.scrollerl.GetComponent<ItemButtonScroller>().isClickAllow = true;
 			}
 		}

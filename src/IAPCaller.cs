@@ -1,11 +1,11 @@
 using UnityEngine;
 public class IAPCaller : MonoBehaviour {
-    private GoogleAnalyticsV4 obj;
+    private GoogleAnalyticsV4 googleAnalytics;
     public IAPCaller() {
     }
     private void Start () {
         // OnClickedShowLog needs this to have run first.
-        obj = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
+        googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4>();
 
     }
     public void CallUnityIAP()
@@ -17,6 +17,6 @@ public class IAPCaller : MonoBehaviour {
         GameObject.Find ("OpenIAB").GetComponent<InAppBtn>().PurchaseCall("nbl_unlock_all");
     }
     public void OnClickedShowLog(){
-        obj.LogEvent("AdFree", "BuyButtonClicked", "MainMenu", 3);
+        googleAnalytics.LogEvent("AdFree", "BuyButtonClicked", "MainMenu", 3);
     }
 }

@@ -17,9 +17,9 @@ public class ListnerAll : MonoBehaviour {
 	/// </summary>
 	public void IndexRecieved(int index)
 	{
-		foreach(GameObject gm in scrollers)
+		foreach(GameObject scroller in scrollers)
 		{
-			gm.SetActive(false);
+			scroller.SetActive(false);
 		}
 		scrollers[index].SetActive(true);
 		scrollerAll.SetActive (false);

@@ -7,20 +7,20 @@ public class ListnerLoadByPath : MonoBehaviour {
 	public bool isNipple;
     public bool isToy;
 
-    private float time;
+    private float timeSinceToy;
 	public string Path;
 
 	// Use this for initialization
 	void Start () {
 
         // Starting above 1.5 lets the first toy tap pass the cooldown.
-        time = 2;
+        timeSinceToy = 2;
 	}
 	
 	// Update is called once per frame
 	void Update () {
         
-        time += Time.deltaTime;
+        timeSinceToy += Time.deltaTime;
 	}
 
     public void IndexRecievedSuccess(int  index)
@@ -46,11 +46,11 @@ public class ListnerLoadByPath : MonoBehaviour {
 
             // Toy taps reset the timer at most once per 1.5 s, and only while the baby is clean
             // and babyAnimState is "N".
-            if (diperActivation.IsClean && time > 1.5 && babyAnimScript.babyAnimState == "N")
+            if (diperActivation.IsClean && timeSinceToy > 1.5 && babyAnimScript.babyAnimState == "N")
             {
 
                 Debug.Log("start clapp sound");
-                time = 0;
+                timeSinceToy = 0;
             }
             SceneUnlock.GetComponent<unlockScene>().UpdateStatus(1);
         }

@@ -20,9 +20,9 @@ public class ListnerOthers : MonoBehaviour {
 	public void IndexRecieved(int index)
 	{
 		// Clears the other slots so only one piece shows at a time.
-		foreach(GameObject gm in otherToRemove)
+		foreach(GameObject other in otherToRemove)
 		{
-			gm.GetComponent<SpriteRenderer>().sprite=null;
+			other.GetComponent<SpriteRenderer>().sprite=null;
 		}
 		// The sprite path is Path plus index plus ")". Path must supply the opening text.
 		child.GetComponent<SpriteRenderer> ().sprite = (Resources.Load (Path + index.ToString () + ")",typeof (Sprite))) as Sprite;

@@ -9,13 +9,13 @@ public class babyAnimScript : MonoBehaviour {
 	public static string babyAnimState;
     public AudioClip[] sounds;
 
-    private AudioSource As;
+    private AudioSource audioSource;
 
 	
 	// Use this for initialization
 	void Awake () {
 
-        As = gameObject.GetComponent<AudioSource>();
+        audioSource = gameObject.GetComponent<AudioSource>();
 	}
 	
 	// Update is called once per frame
@@ -41,8 +41,8 @@ public class babyAnimScript : MonoBehaviour {
     {
         if (AppController.IsSound)
         {
-            As.clip = sounds[0];
-            As.Play();
+            audioSource.clip = sounds[0];
+            audioSource.Play();
         }
     }
 
@@ -50,8 +50,8 @@ public class babyAnimScript : MonoBehaviour {
     {
         if (AppController.IsSound)
         {
-            As.clip = sounds[1];
-            As.Play();
+            audioSource.clip = sounds[1];
+            audioSource.Play();
         }
     }
 
@@ -59,13 +59,13 @@ public class babyAnimScript : MonoBehaviour {
     {
         if (AppController.IsSound)
         {
-            As.clip = sounds[2];
-            As.Play();
+            audioSource.clip = sounds[2];
+            audioSource.Play();
         }
     }
 
     void stopSound()
     {
-        As.Stop();
+        audioSource.Stop();
     }
 }

@@ -4,7 +4,7 @@ using System.Collections;
 public class bntOnMachine : MonoBehaviour {
 
 	public GameObject machine;
-	public static bool awaen;
+	public static bool isMachineStarted;
 	public GameObject hand;
 	public static bool juiceMaked =false;
 	void Start () {
@@ -21,7 +21,7 @@ public class bntOnMachine : MonoBehaviour {
 								ProjectManager.MFX.Play (SoundName.blender);
 							}
 							Debug.Log ("Inside juiceMaked");
-								awaen = true;
+								isMachineStarted = true;
 								juiceMaked = true;
 								hand.SetActive (false);
 								machine.GetComponent<Animator> ().SetTrigger ("start");

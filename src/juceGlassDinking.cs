@@ -15,7 +15,7 @@ public class juceGlassDinking : MonoBehaviour {
 	public GameObject[] mama;
 	public GameObject glassFilling;
 
-	bool isSound;
+	bool isDrinkingSoundPlaying;
 	
 		void Start () {
 		initialPosition = this.transform.position;
@@ -48,11 +48,11 @@ public class juceGlassDinking : MonoBehaviour {
 										}
 
 										mama [AppController.motherNumber - 1].GetComponent<MomyAnimationController>().SendMessage ("ChangeExpressionHelper", LipAnim.Eating);
-										// isSound keeps the looping clip from restarting every
+										// isDrinkingSoundPlaying keeps the looping clip from restarting every
 										// frame; it clears on release.
-										if(!isSound)
+										if(!isDrinkingSoundPlaying)
 										{
-											isSound = true;
+											isDrinkingSoundPlaying = true;
 											soundHandLer.playClip(3,true);
 										}
 										glassFilling.GetComponent<ShowPixels> ().PixelbyPixelReverse ();
@@ -64,7 +64,7 @@ public class juceGlassDinking : MonoBehaviour {
 						// Release always resets the face and plays the achievement sound, even if
 						// no drinking happened.
 						if (Utility.getTouched_Phase2D (0, null) == TouchPhase.Ended && detected) { 
-								isSound = false;
+								isDrinkingSoundPlaying = false;
 								soundHandLer.stopSound ();
 								mama [AppController.motherNumber - 1].SendMessage ("ChangeExpressionHelper", LipAnim.Normal);
 								if (ProjectManager.MFX != null) 

@@ -89,8 +89,8 @@ public class locker : MonoBehaviour
         AppController.showPurchaseDialogue = true;
         soundHandLer.playClip(0, false);
     }
-    void MoveToScene(int param )
+    void MoveToScene(int sceneIndex )
     {
-        Application.LoadLevel(param);
+        Application.LoadLevel(sceneIndex);
     }
 }

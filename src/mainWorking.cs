@@ -39,11 +39,11 @@ public class mainWorking : MonoBehaviour
                 ActiveDressUpScroller(0);
                 // MainItem may be in this list, so it is skipped rather than hidden and then shown
                 // again.
-                foreach (GameObject o in otherItems)
+                foreach (GameObject item in otherItems)
                 {
-                    if (MainItem != o)
+                    if (MainItem != item)
                     {
-                        o.SetActive(false);
+                        item.SetActive(false);
                     }
 
                 }
@@ -103,11 +103,11 @@ public class mainWorking : MonoBehaviour
         {
             showHint._showHint = true;
             ActiveDressUpScroller(0);
-            foreach (GameObject o in otherItems)
+            foreach (GameObject item in otherItems)
             {
-                if (MainItem != o)
+                if (MainItem != item)
                 {
-                    o.SetActive(false);
+                    item.SetActive(false);
                 }
 
             }

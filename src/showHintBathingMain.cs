@@ -14,17 +14,17 @@ public class showHintBathingMain : MonoBehaviour {
     /// Filled in Start; ShowHint needs the index to be within positions.Length or the list lookup
     /// throws.
     /// </summary>
-    private static List<Vector2> _list;
+    private static List<Vector2> hintPositions;
     private static GameObject thisObject;
 
     // Use this for initialization
     void Start ()
     {
-        _list = new List<Vector2>();
+        hintPositions = new List<Vector2>();
         hint = _hint;
         foreach(Vector2 pos in positions)
         {
-            _list.Add(pos);
+            hintPositions.Add(pos);
         }
 
         thisObject = gameObject;
@@ -45,8 +45,8 @@ public class showHintBathingMain : MonoBehaviour {
 
     public static void ShowHint(int index)
     {
-        Debug.Log("ShowHint Index " + index + "Setting Transform Pos :" + _list[index]);
-        thisObject.transform.position = _list[index];
+        Debug.Log("ShowHint Index " + index + "Setting Transform Pos :" + hintPositions[index]);
+        thisObject.transform.position = hintPositions[index];
         hint.SetActive(true);
     }
 

@@ -25,7 +25,7 @@ public class spawnerPowder : MonoBehaviour {
 		
 		public void spawn()
 		{
-				GameObject go = (GameObject)Instantiate (ObjectToShow, this.transform.position, ObjectToShow.transform.rotation);
+				Instantiate (ObjectToShow, this.transform.position, ObjectToShow.transform.rotation);
 		}
 		
 		void OnDisable()

@@ -82,7 +82,7 @@ public class unlockScene : MonoBehaviour
     public void UpdateStatus(int indexNumber)
     {
         Debug.Log("UpdateStatus");
-        int flag = 0;
+        int unfinished = 0;
 
         // indexNumber must lie inside IsWorkDone. Marking the same task twice changes nothing, and
         // completion needs every entry set.
@@ -91,11 +91,11 @@ public class unlockScene : MonoBehaviour
         {
             if (IsWorkDone[i] == false)
             {
-                flag = 1;
+                unfinished = 1;
             }
         }
 
-        if (flag == 0)
+        if (unfinished == 0)
             isSceneComplete = true;
         else
             isSceneComplete = false;

@@ -8,8 +8,8 @@ public class EscapeScript : MonoBehaviour
 	
 	void Awake()
 	{
-		// -1 is SleepTimeout.NeverSleep, so the screen stays on while the game runs.
-		Screen.sleepTimeout = -1;
+		// The screen stays on while the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 

@@ -58,6 +58,11 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public enum KeyCode { None, Escape, Return, Space }
